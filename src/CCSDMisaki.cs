@@ -1,0 +1,127 @@
+using UnityEngine;
+
+/// <summary>
+/// Selectable figure for character id 2. Its status, level and voice widgets use index 1.
+/// </summary>
+public class CCSDMisaki : MonoBehaviour {
+	private float ww;
+	private float hh;
+	private BoxCollider2D bc2d;
+	
+	GameObject chara;
+	private HomeChar hc;
+	
+	public Sprite[] sp = new Sprite[2];
+	private SpriteRenderer sr;
+	
+	GameObject yHidari;
+	private CCYajirusiHidari hidari;
+	
+	GameObject charaStatus;
+	private CCStatusBG ccs;
+	
+	GameObject ccLevel;
+	private CCLevel ccl;
+	
+	GameObject ccVoice;
+	private CCVoice ccv;
+	
+	// Use this for initialization
+	void Start () {
+		ww = OideGlobal.scW / 640.0f;
+		hh = OideGlobal.scH / 1136.0f;
+		gameObject.transform.position = Camera.main.GetComponent<Camera> ().ScreenToWorldPoint (new Vector3 (0.0f, OideGlobal.yPos - 580.0f*ww, 1.0f));
+		
+		Vector2 gazouSizeBlackRatio = Camera.main.ViewportToWorldPoint (new Vector2 (1, 1));
+		// Same base scale as the other panel sprites, reduced to 60%.
+		gameObject.transform.localScale = new Vector3 (gazouSizeBlackRatio.x * 200 / 640, gazouSizeBlackRatio.x * 200 / 640, 1.0f)*0.6f;
+		
+		bc2d = gameObject.GetComponent<BoxCollider2D>();
+		
+		chara = GameObject.Find ("homeChar");
+		hc = chara.GetComponent<HomeChar>();
+		
+		sr = gameObject.GetComponent<SpriteRenderer>();
+		
+		yHidari = GameObject.Find ("CCYajirusiHidari");
+		hidari = yHidari.GetComponent<CCYajirusiHidari>();
+		
+		charaStatus = GameObject.Find ("ccStatusBG");
+		ccs = charaStatus.GetComponent<CCStatusBG>();
+		
+		ccLevel = GameObject.Find ("CCLevel");
+		ccl = ccLevel.GetComponent<CCLevel>();
+		
+		ccVoice = GameObject.Find ("CCVoice");
+		ccv = ccVoice.GetComponent<CCVoice>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Parks at y = -100 while the panel is closed. It moves back only when the open state
+		// changes.
+		if (OideGlobal.isShowCCSet) {
+			if (transform.position.y < -10) {
+				Show ();
+			}
+		} else {
+			if (transform.position.y > -10) {
+				Hide();
+			}
+		}
+	}
+	
+	public void SetCollider () {
+		// The collider is enabled while selectTarget is 0 or 1.
+		if (OideGlobal.selectTarget <= 1) {
+			bc2d.enabled = true;
+		}
+		else {
+			bc2d.enabled = false;
+		}
+	}
+	
+	void Hide(){
+		gameObject.transform.position = new Vector3 (0, -100.0f, 0f);
+		
+	}
+	
+	void Show(){
+		// Shown at half the screen width, between id 1 and id 3.
+		gameObject.transform.position = Camera.main.GetComponent<Camera> ().ScreenToWorldPoint (new Vector3 (OideGlobal.scW*2/4, OideGlobal.yPos - 590.0f*ww, 1.0f));
+		
+	}
+	
+	void OnMouseUpAsButton () {
+		// Tappable only when input is free and isRelease2 is 1.
+		if (OideGlobal.canPress && OideGlobal.isRelease2 == 1) {
+			OideGlobal.charaIdTmp = 2;
+
+			AudioManager.Instance.PlaySE (EnumData.SE.choice02, false);
+			
+			OideGlobal.canPress = false;
+			OideGlobal.canPressWait = 0.2f;
+			
+			hc.ChangeSprite(OideGlobal.charaIdTmp);
+			
+			hidari.ResetSDChara();
+			
+			ChangeSprite(1);
+			// The panel widgets take zero-based index 1 for character id 2.
+			ccs.ChangeSprite(1);
+			ccl.ChangeText(1);
+			ccv.ChangeText(1);
+		}
+	}
+	
+	/// <summary>
+	/// Looks up the renderer if Start has not run yet, so other scripts can call this early.
+	/// </summary>
+	public void ChangeSprite(int i) {
+		if(sr == null) {
+			sr = gameObject.GetComponent<SpriteRenderer>();
+		}
+		
+		sr.sprite = sp[i];
+	}
+}

@@ -1,0 +1,98 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Confirmation dialog that spends one heal item (item5) or one unit of currency (jewel) through
+/// /api/recover, or sends the player to the shop.
+/// </summary>
+public class LifeHealDialog : MonoBehaviour
+{
+
+    public enum ItemType {
+        HealItem,
+        Protein
+    }
+
+    public ItemType itemType;
+
+    public Text itemNumText;
+
+    private bool isConnect = false;
+
+    // Use this for initialization
+    void Start()
+    {
+        int num = 0;
+        // Any type other than HealItem shows the protain count.
+        if (itemType == ItemType.HealItem) {
+            num = GlobalParams.Instance.staminaup;
+        }else {
+            num = GlobalParams.Instance.protain;
+        }
+
+        if (itemNumText != null) {
+            itemNumText.text = "×" + num;
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    
+    public void OkButtonClick()
+    {
+        // isConnect blocks a second request while one is pending. CloseButtonClick is ignored
+        // during that time as well.
+        if (!this.isConnect) {
+            this.isConnect = true;
+
+        	AudioManager.Instance.PlaySE(EnumData.SE.kettei, false);
+
+            var status = new SendParam();
+
+            if (itemType == ItemType.HealItem) {
+                status.item5 = "1";
+            }else {
+                status.jewel = "1";
+            }
+
+            //回復アイテム購入
+            SingletonBase<APIConnectManager>.Instance.Send("/api/recover", status, this.gameObject, "OnComplete", false);
+        }
+    }
+
+    //購入ボタンを押したとき
+    public void OkButtonSceneChange() {
+
+        AudioManager.Instance.PlaySE(EnumData.SE.kettei, false);
+
+        DradetoGlobal.isShowDialog = false;
+        DradetoGlobal.canPress = true;
+        FadeSceneChanger.Instance.LoadScene("Shop", false);
+    }
+
+    /// <summary>
+    /// Runs without reading the reply, even when it is empty. The global dialog and input flags are
+    /// released before the dialog destroys itself.
+    /// </summary>
+    private void OnComplete(string json) {
+        this.isConnect = false;
+
+        DradetoGlobal.isShowDialog = false;
+        DradetoGlobal.canPress = true;
+        Destroy(this.gameObject);
+    }
+
+    public void CloseButtonClick()
+    {
+        if (!this.isConnect) {
+        	AudioManager.Instance.PlaySE(EnumData.SE.back, false);
+
+            DradetoGlobal.isShowDialog = false;
+            DradetoGlobal.canPress = true;
+            Destroy(this.gameObject);
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ResultScoreToday : MonoBehaviour {
+	
+	private float hh;
+	private float ww;
+	private Text score;
+	private RectTransform rt;
+	
+	// Use this for initialization
+	void Start () {
+		score = gameObject.GetComponent<Text>();
+		score.text = OideGlobal.score_today.ToString("N0");
+		rt = gameObject.GetComponent<RectTransform>();
+		rt.anchoredPosition = new Vector3 (0, -100, 0);
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (OideGlobal.mode == 3) {
+			if (rt.anchoredPosition.y < -50) {
+				Show ();
+			}
+		} else {
+			if (rt.anchoredPosition.y > -50) {
+				Hide ();
+			}
+		}
+	}
+	
+	void Show(){
+		rt.anchoredPosition = new Vector3 (-1.34f, -13.01f, 0);
+		
+	}
+	
+	void Hide(){
+		rt.anchoredPosition = new Vector3 (0, -100, 0);
+		
+	}
+}
