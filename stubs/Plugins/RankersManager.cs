@@ -1,0 +1,46 @@
+// Stand-in for the Rankers competition SDK's manager singleton: plain flags a test or the host sets, and records and logs what it was asked.
+using UnityEngine;
+using System.Collections.Generic;
+
+public class RankersManager : MonoBehaviour
+{
+	private static RankersManager instance = null;
+	public static RankersManager Instance
+	{
+		get
+		{
+			return instance;
+		}
+	}
+
+	public bool mRunGame;          // a competition game is being played
+	public bool mShowCompetition;  // a competition is open
+	public int checkCount;
+	public int openCount;
+	public List<int> sentScores = new List<int>();
+
+	void Awake ()
+	{
+		if (instance == null) instance = this;
+	}
+
+	public void CheckCompetition ()
+	{
+		checkCount++;
+		Debug.Log("[rankers] CheckCompetition");
+	}
+
+	public void OpenCompetition ()
+	{
+		openCount++;
+		Debug.Log("[rankers] OpenCompetition");
+	}
+
+	public void SendResultScore (int score)
+	{
+		// The score ends the competition game.
+		sentScores.Add(score);
+		mRunGame = false;
+		Debug.Log("[rankers] SendResultScore " + score);
+	}
+}

@@ -1,0 +1,22 @@
+// Stand-in for the Unity engine's Quaternion (UnityEngine): holds the euler angles it was made from.
+namespace UnityEngine
+{
+	public struct Quaternion
+	{
+		public Vector3 eulerAngles;
+
+		public static Quaternion identity { get { return new Quaternion (); } }
+
+		public static Quaternion Euler (Vector3 euler)
+		{
+			Quaternion q = new Quaternion ();
+			q.eulerAngles = euler;
+			return q;
+		}
+
+		public static Quaternion Euler (float x, float y, float z)
+		{
+			return Euler (new Vector3 (x, y, z));
+		}
+	}
+}

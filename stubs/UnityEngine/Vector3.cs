@@ -1,0 +1,52 @@
+// Stand-in for the Unity engine's Vector3 (UnityEngine).
+using System.Globalization;
+
+namespace UnityEngine
+{
+	public struct Vector3
+	{
+		public float x;
+		public float y;
+		public float z;
+
+		public Vector3 (float x, float y, float z)
+		{
+			this.x = x;
+			this.y = y;
+			this.z = z;
+		}
+
+		public static Vector3 zero { get { return new Vector3 (0f, 0f, 0f); } }
+		public static Vector3 one { get { return new Vector3 (1f, 1f, 1f); } }
+		public static Vector3 left { get { return new Vector3 (-1f, 0f, 0f); } }
+		public static Vector3 forward { get { return new Vector3 (0f, 0f, 1f); } }
+		public static Vector3 back { get { return new Vector3 (0f, 0f, -1f); } }
+
+		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
+		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
+		public static Vector3 operator * (Vector3 a, float d) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
+		public static Vector3 operator * (float d, Vector3 a) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
+		public static Vector3 operator / (Vector3 a, float d) { return new Vector3 (a.x / d, a.y / d, a.z / d); }
+
+		// As the engine: equal when closer than 1e-5.
+		public static bool operator == (Vector3 a, Vector3 b)
+		{
+			float dx = a.x - b.x, dy = a.y - b.y, dz = a.z - b.z;
+			return dx * dx + dy * dy + dz * dz < 9.99999944E-11f;
+		}
+		public static bool operator != (Vector3 a, Vector3 b) { return !(a == b); }
+
+		public override bool Equals (object other)
+		{
+			if (!(other is Vector3)) return false;
+			Vector3 v = (Vector3)other;
+			return x.Equals (v.x) && y.Equals (v.y) && z.Equals (v.z);
+		}
+		public override int GetHashCode () { return x.GetHashCode () ^ (y.GetHashCode () << 2) ^ (z.GetHashCode () >> 2); }
+
+		public override string ToString ()
+		{
+			return string.Format (CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
+		}
+	}
+}
