@@ -1,11 +1,7 @@
 using UnityEngine;
-using IxdadorMaster;
-using MiniJsonIxdador;
 using System.Security.Cryptography;
 using UnityEngine.SceneManagement;
-using UnityEngine.Networking;
 using UnityEngine.UI;
-using CriWare;
 
 public class AlbumMainImageBtn : MonoBehaviour {
 

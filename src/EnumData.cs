@@ -21,6 +21,8 @@ public class EnumData : MonoBehaviour
         fever,
         album,
         gacha_jingle,
+        gacha_start,
+        gacha,
     }
 
     public enum SE
@@ -49,6 +51,7 @@ public class EnumData : MonoBehaviour
         horn = 22,
         jump = 23,
         jashin = 24,
+        gacha_open = 25,
     }
     /// <summary>
     /// The values are what matters, not the order; reiko = 5 is declared before rika = 4.
@@ -137,5 +140,14 @@ public class EnumData : MonoBehaviour
         PR_1 = 148,
         PR_2 = 149,
         PR_3 = 150,
+    }
+    /// <summary>
+    /// Voices named after where they play, with the Voice_Main values of those moments.
+    /// </summary>
+    public enum Voice
+    {
+        hello = (int)Voice_Main.charaSelectComplete,
+        highscore = (int)Voice_Main.hiScore,
+        coming_soon_1 = (int)Voice_Main.moveAlbumScene,
     }
 }

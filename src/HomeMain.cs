@@ -34,54 +34,54 @@ public class HomeMain : MonoBehaviour
 
         // Input is locked for 0.2 seconds. Update counts canPressWait down and re-enables canPress
         // once it drops below zero.
-        DradetoGlobal.canPress = false;
-        DradetoGlobal.canPressWait = 0.2f;
+        OideGlobal.canPress = false;
+        OideGlobal.canPressWait = 0.2f;
 
-        DradetoGlobal.mode = 0;
-        DradetoGlobal.isChangeMode = true;
+        OideGlobal.mode = 0;
+        OideGlobal.isChangeMode = true;
 
-        DradetoGlobal.isShowCCBtn = true;
-        DradetoGlobal.isShowPlayBtn = true;
-        DradetoGlobal.isShowVoiceBtn = true;
-        DradetoGlobal.isShowAlbumBtn = true;
-        DradetoGlobal.isShowBackBtn = false;
+        OideGlobal.isShowCCBtn = true;
+        OideGlobal.isShowPlayBtn = true;
+        OideGlobal.isShowVoiceBtn = true;
+        OideGlobal.isShowAlbumBtn = true;
+        OideGlobal.isShowBackBtn = false;
 
-        DradetoGlobal.isShowCharacter = true;
-        DradetoGlobal.isShowCCSet = false;
+        OideGlobal.isShowCharacter = true;
+        OideGlobal.isShowCCSet = false;
 
         // Returning from battle (isBattle == 1) switches to mode 3, hides the character and home
         // buttons, and skips the present check. isBattle is reset to 0 after either branch, so the
         // next plain entry does the check.
-        if (DradetoGlobal.isBattle == 1) {
-            DradetoGlobal.mode = 3;
-            DradetoGlobal.isChangeMode = true;
+        if (OideGlobal.isBattle == 1) {
+            OideGlobal.mode = 3;
+            OideGlobal.isChangeMode = true;
 
-            DradetoGlobal.isShowCharacter = false;
-            DradetoGlobal.isShowCCBtn = false;
-            DradetoGlobal.isShowAlbumBtn = false;
-            DradetoGlobal.isShowPlayBtn = false;
-            DradetoGlobal.isShowVoiceBtn = false;
-            DradetoGlobal.isShowBackBtn = false;
+            OideGlobal.isShowCharacter = false;
+            OideGlobal.isShowCCBtn = false;
+            OideGlobal.isShowAlbumBtn = false;
+            OideGlobal.isShowPlayBtn = false;
+            OideGlobal.isShowVoiceBtn = false;
+            OideGlobal.isShowBackBtn = false;
 
-            DradetoGlobal.canPressWait = 0.3f;
-            DradetoGlobal.canPress = false;
+            OideGlobal.canPressWait = 0.3f;
+            OideGlobal.canPress = false;
 
-            DradetoGlobal.isShowDialog = false;
+            OideGlobal.isShowDialog = false;
         } else {
 			
 			PresentCheck();
 		}
 
-        DradetoGlobal.isBattle = 0;
+        OideGlobal.isBattle = 0;
     }
 	
     // Update is called once per frame
     void Update() {
 
-        if (!DradetoGlobal.canPress && DradetoGlobal.canPressWait > 0) {
-            DradetoGlobal.canPressWait -= Time.deltaTime;
-            if (DradetoGlobal.canPressWait < 0) {
-                DradetoGlobal.canPress = true;
+        if (!OideGlobal.canPress && OideGlobal.canPressWait > 0) {
+            OideGlobal.canPressWait -= Time.deltaTime;
+            if (OideGlobal.canPressWait < 0) {
+                OideGlobal.canPress = true;
 
 
             }

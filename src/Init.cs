@@ -13,7 +13,7 @@ public class Init : MonoBehaviour
     private bool isFirstUser;
     public GameObject webViewG;
     private GameObject wv;
-    private WebView webView;
+    private WebViewObject webView;
     private string msg = "";
     public bool isTermsAgree;
 
@@ -36,12 +36,12 @@ public class Init : MonoBehaviour
         {
             msg = "利用規約\n" + msg;
             Debug.Log("利用規約");
-            DradetoGlobal.isFirstPlay = true;
-            DradetoGlobal.isShowKiyaku = true;
+            OideGlobal.isFirstPlay = true;
+            OideGlobal.isShowKiyaku = true;
         }
         else
         {
-            DradetoGlobal.isFirstPlay = false;
+            OideGlobal.isFirstPlay = false;
             Debug.Log("接続");
             msg = "接続\n" + msg;
             Connect();

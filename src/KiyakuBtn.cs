@@ -20,7 +20,7 @@ public class KiyakuBtn : MonoBehaviour
             initScript = Camera.main.GetComponent<Init>();
         }
 		
-		ww = DradetoGlobal.scW / 640f;
+		ww = OideGlobal.scW / 640f;
 		this.gameObject.transform.position = new Vector3(0, -100, 0);
 		Vector2 p = Camera.main.ViewportToWorldPoint(new Vector2(1, 1));
         this.gameObject.transform.localScale = new Vector3(p.x * 200f / 640f, p.x * 200f / 640f, 1);
@@ -29,7 +29,7 @@ public class KiyakuBtn : MonoBehaviour
 	}
 	
 	void Update () {
-		if (DradetoGlobal.isShowKiyaku) {
+		if (OideGlobal.isShowKiyaku) {
 			// The y < -10 test makes Show run once per appearance instead of every frame.
 			if (this.gameObject.transform.position.y < -10) {
 				this.Show();
@@ -65,26 +65,26 @@ public class KiyakuBtn : MonoBehaviour
     }
 	
 	void OnMouseUpAsButton() {
-		if (DradetoGlobal.canPress)
+		if (OideGlobal.canPress)
 		{
 			wait = 0.5f;
 			spNo = 1;
 			sr.sprite = sp [spNo];
 
             AudioManager.Instance.PlaySE(EnumData.SE.kettei, false);
-			DradetoGlobal.canPress = false;
+			OideGlobal.canPress = false;
 			isTap = true;
-            DradetoGlobal.isShowKiyaku = false;
+            OideGlobal.isShowKiyaku = false;
 		}
 	}
 	
 	public void Show(){
 		// yPos equals scH only in KiyakuBG's short-screen layout. That layout places the button 35
 		// scaled units from the bottom instead of 110.
-		if (DradetoGlobal.yPos == DradetoGlobal.scH) {
-			this.gameObject.transform.position = Camera.main.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(DradetoGlobal.scW / 3f, 35 * ww,1));
+		if (OideGlobal.yPos == OideGlobal.scH) {
+			this.gameObject.transform.position = Camera.main.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(OideGlobal.scW / 3f, 35 * ww,1));
 		}else {
-			this.gameObject.transform.position = Camera.main.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(DradetoGlobal.scW / 3f, 110 * ww,1));
+			this.gameObject.transform.position = Camera.main.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(OideGlobal.scW / 3f, 110 * ww,1));
 		}
     }
 

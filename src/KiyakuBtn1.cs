@@ -13,7 +13,7 @@ public class KiyakuBtn1 : MonoBehaviour
 	private float ww;
 	
 	void Start () {
-		ww = DradetoGlobal.scW / 640f;
+		ww = OideGlobal.scW / 640f;
 		this.gameObject.transform.position = new Vector3(0, -100, 0);
 		Vector2 p = Camera.main.ViewportToWorldPoint(new Vector2(1, 1));
         this.gameObject.transform.localScale = new Vector3(p.x * 200f / 640f, p.x * 200f / 640f, 1);
@@ -22,7 +22,7 @@ public class KiyakuBtn1 : MonoBehaviour
 	}
 	
 	void Update () {
-		if (DradetoGlobal.isShowKiyaku) {
+		if (OideGlobal.isShowKiyaku) {
 			if (this.gameObject.transform.position.y < -10) {
                 this.Show();
 			}
@@ -54,14 +54,14 @@ public class KiyakuBtn1 : MonoBehaviour
     }
 	
 	void OnMouseUpAsButton() {
-		if (DradetoGlobal.canPress)
+		if (OideGlobal.canPress)
 		{
 			wait = 0.5f;
 			spNo = 1;
 			sr.sprite = sp [spNo];
-			DradetoGlobal.canPress = false;
+			OideGlobal.canPress = false;
 			isTap = true;
-            DradetoGlobal.isShowKiyaku = false;
+            OideGlobal.isShowKiyaku = false;
 			
 			Application.Quit();
 		}
@@ -69,10 +69,10 @@ public class KiyakuBtn1 : MonoBehaviour
 	
 	public void Show(){
 		// Uses the same height rule as KiyakuBtn, so both buttons share a row.
-		if (DradetoGlobal.yPos == DradetoGlobal.scH) {
-			this.gameObject.transform.position = Camera.main.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(DradetoGlobal.scW * 2 / 3f, 35 * ww,1));
+		if (OideGlobal.yPos == OideGlobal.scH) {
+			this.gameObject.transform.position = Camera.main.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(OideGlobal.scW * 2 / 3f, 35 * ww,1));
 		}else {
-			this.gameObject.transform.position = Camera.main.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(DradetoGlobal.scW * 2 / 3f, 110 * ww,1));
+			this.gameObject.transform.position = Camera.main.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(OideGlobal.scW * 2 / 3f, 110 * ww,1));
 		}
 	}
 	

@@ -12,16 +12,16 @@ public class KiyakuPanel : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		ww = DradetoGlobal.scW / 640f;
+		ww = OideGlobal.scW / 640f;
 		rt = this.gameObject.GetComponent<RectTransform>();
-		rt.sizeDelta = new Vector2(DradetoGlobal.scW - (80 * ww), DradetoGlobal.scW - (140 * ww));
+		rt.sizeDelta = new Vector2(OideGlobal.scW - (80 * ww), OideGlobal.scW - (140 * ww));
 		rt.anchoredPosition = new Vector2(0, -9999);
 	}
 
 	// Update is called once per frame
 	void Update ()
 	{
-		if (DradetoGlobal.isShowKiyaku) {
+		if (OideGlobal.isShowKiyaku) {
 			// The -1000 threshold means Show runs only once.
 			if (rt.anchoredPosition.y < -1000) {
 				this.Show();

@@ -15,11 +15,11 @@ public class KiyakuText : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		ww = DradetoGlobal.scW / 640f;
+		ww = OideGlobal.scW / 640f;
 		RectTransform rt = this.gameObject.GetComponent<RectTransform>();
 		// The box is 40 scaled units narrower than the panel, because 120 is taken off the width
 		// instead of 80, and it has the same height. For example, 640 wide gives 520x500.
-		rt.sizeDelta = new Vector2(DradetoGlobal.scW - (120 * ww), DradetoGlobal.scW - (140 * ww));
+		rt.sizeDelta = new Vector2(OideGlobal.scW - (120 * ww), OideGlobal.scW - (140 * ww));
 		rt.anchoredPosition = new Vector2(0,0);
 		
 		inPath = Application.streamingAssetsPath + "/kiyakuText/";
@@ -27,7 +27,7 @@ public class KiyakuText : MonoBehaviour
 		Text text = this.gameObject.GetComponent<Text>();
 		// Font size is 20 at 640 wide and scales with width. For example, 1080 wide gives 33.75,
 		// which rounds to 34.
-		text.fontSize = Mathf.RoundToInt(20 * DradetoGlobal.scW / 640f);
+		text.fontSize = Mathf.RoundToInt(20 * OideGlobal.scW / 640f);
 		
 		// Start uses androidText on every platform. Whatever text the component held in the scene
 		// is replaced here.

@@ -68,8 +68,8 @@ public class LifeHealDialog : MonoBehaviour
 
         AudioManager.Instance.PlaySE(EnumData.SE.kettei, false);
 
-        DradetoGlobal.isShowDialog = false;
-        DradetoGlobal.canPress = true;
+        OideGlobal.isShowDialog = false;
+        OideGlobal.canPress = true;
         FadeSceneChanger.Instance.LoadScene("Shop", false);
     }
 
@@ -80,8 +80,8 @@ public class LifeHealDialog : MonoBehaviour
     private void OnComplete(string json) {
         this.isConnect = false;
 
-        DradetoGlobal.isShowDialog = false;
-        DradetoGlobal.canPress = true;
+        OideGlobal.isShowDialog = false;
+        OideGlobal.canPress = true;
         Destroy(this.gameObject);
     }
 
@@ -90,8 +90,8 @@ public class LifeHealDialog : MonoBehaviour
         if (!this.isConnect) {
         	AudioManager.Instance.PlaySE(EnumData.SE.back, false);
 
-            DradetoGlobal.isShowDialog = false;
-            DradetoGlobal.canPress = true;
+            OideGlobal.isShowDialog = false;
+            OideGlobal.canPress = true;
             Destroy(this.gameObject);
         }
     }

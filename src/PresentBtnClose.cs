@@ -14,33 +14,33 @@ public class PresentBtnClose : MonoBehaviour {
     void Start() {
         sr = this.gameObject.GetComponent<SpriteRenderer>();
         sr.sprite = sp[0];
-        DradetoGlobal.canPress = true;
+        OideGlobal.canPress = true;
     }
     
     void OnMouseDown()
     {
-		if (DradetoGlobal.canPress) {
+		if (OideGlobal.canPress) {
         	sr.sprite = sp[1];
 		}
     }
 
 
     void OnMouseExit() {
-        if (DradetoGlobal.canPress) {
+        if (OideGlobal.canPress) {
             sr.sprite = sp[0];
         }
     }
 
     void OnMouseUp() {
-        if (DradetoGlobal.canPress) {
+        if (OideGlobal.canPress) {
             sr.sprite = sp[0];
         }
     }
 
     void OnMouseUpAsButton() {
-        if (DradetoGlobal.canPress) {
+        if (OideGlobal.canPress) {
             // Clearing canPress swallows further taps until onClose reopens input.
-            DradetoGlobal.canPress = false;
+            OideGlobal.canPress = false;
 
         	AudioManager.Instance.PlaySE(EnumData.SE.kettei, false);
             StartCoroutine("onClose");
@@ -53,7 +53,7 @@ public class PresentBtnClose : MonoBehaviour {
 	/// </summary>
 	IEnumerator onClose() {
         yield return new WaitForSeconds(1);
-        DradetoGlobal.canPress = true;
+        OideGlobal.canPress = true;
         sr.sprite = sp[0];
 		
 		HomeMain homemain = mainCamera.GetComponent<HomeMain>();

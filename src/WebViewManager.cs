@@ -33,7 +33,7 @@ public class WebViewManager : SingletonBase<WebViewManager>
     public void LoadURL(string url)
     {
         // Blocks other input while the page is shown; Close restores it.
-        DradetoGlobal.canPress = false;
+        OideGlobal.canPress = false;
         // Follows the camera's height so both the frame and the margins derived from it match the
         // current view.
         transform.position = new Vector3(transform.position.x, Camera.main.transform.position.y, transform.position.z);
@@ -67,7 +67,7 @@ public class WebViewManager : SingletonBase<WebViewManager>
     {
         webViewObject.SetVisibility(false);
         webViewCanvasObj.SetActive(false);
-        DradetoGlobal.canPress = true;
+        OideGlobal.canPress = true;
     }
 
 }

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+// The PuzzleGame scene.
+public static class PuzzleGameScene
+{
+	public static void Build ()
+	{
+		Scenes.MainCamera();
+	}
+}
