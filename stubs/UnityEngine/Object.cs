@@ -127,6 +127,7 @@ namespace UnityEngine
 		{
 			object m;
 			if (v is Object) return map.TryGetValue (v, out m) ? m : v;
+			if (v is Events.UnityEvent) return ((Events.UnityEvent)v).Copy (map);
 			Array a = v as Array;
 			if (a != null) {
 				a = (Array)a.Clone ();

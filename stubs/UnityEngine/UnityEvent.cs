@@ -22,6 +22,17 @@ namespace UnityEngine.Events
 			listeners.Clear ();
 		}
 
+		// A copy for an instantiated object: a listener on an object of the copied hierarchy calls the copy.
+		internal UnityEvent Copy (Dictionary<object, object> map)
+		{
+			UnityEvent e = (UnityEvent)System.Activator.CreateInstance (GetType ());
+			foreach (UnityAction call in listeners) {
+				object target;
+				e.listeners.Add (call.Target != null && map.TryGetValue (call.Target, out target) ? (UnityAction)System.Delegate.CreateDelegate (typeof (UnityAction), target, call.Method) : call);
+			}
+			return e;
+		}
+
 		public void Invoke ()
 		{
 			foreach (UnityAction call in listeners.ToArray ()) call ();
