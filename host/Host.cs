@@ -9,7 +9,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 // Does the engine's part of a player: starts the server stand-in, builds the scenes, runs the frames
-// and takes the typed commands (tap, click, gui, wait, show, quit).
+// and takes the typed commands (tap, click, gui, type, wait, show, quit).
 public class Host
 {
 	public GameServer server;
@@ -105,6 +105,17 @@ public class Host
 			break;
 		case "click": done = EngineHost.Click(arg); break;
 		case "gui": EngineHost.GuiClick(arg); break;
+		case "type":
+			string[] nt = (arg + " ").Split(new char[] { ' ' }, 2);
+			done = false;
+			foreach (GameObject go in EngineHost.AllObjects()) {
+				if (go.name == nt[0] && go.activeInHierarchy && go.GetComponent<InputField>() != null) {
+					go.GetComponent<InputField>().text = nt[1].Trim();
+					done = true;
+					break;
+				}
+			}
+			break;
 		case "wait": EngineHost.Run(float.Parse(arg)); return Quit();
 		case "show": return Show();
 		case "quit": quit = true; return "";
@@ -155,6 +166,9 @@ public class Host
 		if (EngineHost.sounds.Count > soundsShown) {
 			sb.Append("sounds: " + string.Join(", ", EngineHost.sounds.GetRange(soundsShown, EngineHost.sounds.Count - soundsShown)) + "\n");
 			soundsShown = EngineHost.sounds.Count;
+		}
+		if (EngineHost.guiButtons.Count > 0) {
+			sb.Append("gui: " + string.Join(", ", EngineHost.guiButtons) + "\n");
 		}
 		WebViewObject web = UnityEngine.Object.FindObjectOfType<WebViewObject>();
 		if (web != null && web.visible) {

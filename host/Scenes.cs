@@ -69,7 +69,7 @@ public static class Scenes
 	public static GameObject UI (string name, Transform parent = null)
 	{
 		GameObject go = new GameObject(name, typeof(RectTransform));
-		go.transform.SetParent(parent != null ? parent : canvas);
+		go.transform.SetParent(parent != null ? parent : canvas, false);
 		go.transform.localPosition = Vector3.zero;
 		return go;
 	}

@@ -25,7 +25,7 @@ public class CCStatusBG : MonoBehaviour {
 		sr = this.gameObject.GetComponent<SpriteRenderer>();
 
 		// Needs chara_id of at least 1; id 1 picks sp[0].
-		ChangeSprite(OideGlobal.chara_id - 1);
+		sr.sprite = sp[OideGlobal.chara_id - 1];
 
 	}
 
@@ -59,6 +59,8 @@ public class CCStatusBG : MonoBehaviour {
 
 	public void ChangeSprite (int i) {
 		sr.sprite = sp[i];
+		// A picked portrait's level, voice and album texts follow it.
+		this.gameObject.BroadcastMessage("ChangeText", i, SendMessageOptions.DontRequireReceiver);
 	}
 
 }

@@ -80,6 +80,7 @@ public class HomeBtnPlay : MonoBehaviour
 
 				// The tutorial dialog opens only while isFirst is positive.
 				if (GlobalParams.Instance.isFirst > 0) {
+					OideGlobal.isTutorial = true;
 
 					GameObject dobj = Instantiate (tutorialDialogPrefab) as GameObject;
 

@@ -8,7 +8,7 @@ public class HomeTutorial : MonoBehaviour
 	void Start()
 	{
 		// Starts far above the screen and moves to the centre only while isTutorial holds.
-		gameObject.transform.position = Camera.main.GetComponent<Camera>().ScreenToWorldPoint (new Vector3 (OideGlobal.scW / 2, 9999f, 1));
+		gameObject.transform.position = new Vector3(0f, 9999f, 0f);
 		Vector2 max = Camera.main.ViewportToWorldPoint( new Vector2( 1, 1 ) );
 		gameObject.transform.localScale = new Vector3(max.x * 200 / 640, max.x * 200 / 640, 1);
 		sr = gameObject.GetComponent<SpriteRenderer>();

@@ -74,11 +74,12 @@ public class LifeHealDialog : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs without reading the reply, even when it is empty. The global dialog and input flags are
-    /// released before the dialog destroys itself.
+    /// Runs even when the reply is empty; a done recover refills the stamina Header counts from. The
+    /// global dialog and input flags are released before the dialog destroys itself.
     /// </summary>
     private void OnComplete(string json) {
         this.isConnect = false;
+        if (!string.IsNullOrEmpty(json) && JsonUtility.FromJson<GetCharaParam>(json).error == 0) OideGlobal.staminaserver = OideGlobal.stamina_max;
 
         OideGlobal.isShowDialog = false;
         OideGlobal.canPress = true;

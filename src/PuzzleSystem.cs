@@ -575,7 +575,7 @@ public class PuzzleSystem : MonoBehaviour
 					if (tileSet [i, j] != null) {
 						Tile rotateDirCheckTile = tileSet [i, j].GetComponent<Tile> ();
 						if (!rotateDirCheckTile.IsMatchingDirection ()) {
-							rotateDirCheckTile.SetDirCount (3);
+							rotateDirCheckTile.SetDirCount (0);
 							rotateDirCheckTile.TileReRotate ();
 						}
 					}

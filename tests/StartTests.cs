@@ -65,11 +65,14 @@ public class StartTests
 	public void TitleLeadsHomeWithTheHomeData ()
 	{
 		Host host = Play.Home();
-		Assert.Equal("Home", EngineHost.activeScene);
+		string screen = host.Show();
+		Assert.Contains("scene Home", screen);
+		Assert.Contains("UserName: text \"none\"", screen);
+		Assert.Contains("UserLevel: text \"Lv.1\"", screen);
+		Assert.Contains("UserProtein: text \"0\"", screen);
+		Assert.Contains("LifeHeart5: image", screen);
+		Assert.Contains("homeChar: sprite", screen);
 		Assert.Equal(host.server.users[0].stamina, OideGlobal.stamina);
-		Assert.Equal("none", OideGlobal.user_name);
-		Assert.Equal(host.server.users[0].jewel, GlobalParams.Instance.protain);
-		Assert.Equal(1, GlobalParams.Instance.mainCharacterID);
 	}
 
 	[Fact]

@@ -12,6 +12,10 @@ public static class InitScene
 		Scenes.Add<GlobalParams>(Scenes.Obj("GlobalParams"));
 		Scenes.Add<FadeSceneChanger>(Scenes.Obj("FadeSceneChanger"));
 		Scenes.Add<AudioManager>(Scenes.Obj("AudioManager"));
+		// The competition SDK's manager lives across scenes: opened from Home, its game's score sent from Result.
+		Object.DontDestroyOnLoad(Scenes.Add<RankersManager>(Scenes.Obj("RankersManager")));
+		GameObject banner = Scenes.Obj("AndCBannerManager");
+		Scenes.Add<AndCBannerManager>(banner).myAndcAdBanner = Scenes.Add<AndcAdBanner>(banner);
 
 		APIConnectManager api = Scenes.Add<APIConnectManager>(Scenes.Obj("APIConnectManager"));
 		api.serverURL = Scenes.serverURL;

@@ -4,13 +4,14 @@ using System.Collections.Generic;
 
 public class SampleManager
 {
-	private static SampleManager instance = new SampleManager();
+	private static SampleManager instance;
 
 	public List<AdInfo> SPAds = new List<AdInfo>();
 	public string HomeSceneName;
 
 	public static SampleManager GetInstance ()
 	{
+		if (instance == null) instance = new SampleManager();
 		return instance;
 	}
 

@@ -145,7 +145,7 @@ namespace UnityEngine
 			if (cam == null) return false;
 			foreach (GameObject go in objects)
 				if (go.name == name && go.activeInHierarchy)
-					foreach (Component c in go.components)
+					foreach (Component c in go.GetComponentsInChildren<Component> (false))
 						if (Enabled (c)) {
 							Touch (cam.WorldToScreenPoint (c is BoxCollider ? ((BoxCollider)c).WorldCenter () : ((BoxCollider2D)c).WorldCenter ()));
 							return true;
@@ -174,6 +174,12 @@ namespace UnityEngine
 		}
 
 		public static void GuiClick (string label) { guiClick = label; }
+
+		// The app goes to the background (true) or comes back (false): OnApplicationPause to every live behaviour.
+		public static void Pause (bool pause)
+		{
+			foreach (MonoBehaviour b in Behaviours ()) if (Live (b)) Message (b, "OnApplicationPause", true, pause);
+		}
 
 		public static void MakePrefab (GameObject go)
 		{

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's immediate-mode GUI (UnityEngine): a Button returns true when the host clicked its label (EngineHost.GuiClick).
+// Stand-in for the Unity engine's immediate-mode GUI (UnityEngine): a Button returns true when the host clicked its label (EngineHost.GuiClick; a line break in a label reads as a space).
 namespace UnityEngine
 {
 	public class GUI
@@ -7,6 +7,7 @@ namespace UnityEngine
 
 		public static bool Button (Rect position, string text)
 		{
+			text = text.Replace ('\n', ' ');
 			EngineHost.guiButtons.Add (text);
 			if (!EngineHost.inGUI || text != EngineHost.guiClick) return false;
 			EngineHost.guiClick = null;
