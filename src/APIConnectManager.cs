@@ -10,7 +10,7 @@ using System.Text;
 /// </summary>
 public class APIConnectManager : SingletonBase<APIConnectManager>
 {
-	// Set by the startup scene, e.g. "http://127.0.0.1:8080".
+	// Set by the startup scene.
 	public string serverURL;
 	public ConnectRetryDialog connectRetryDialog;
 	public VersionUpInductionDialog versionUpInductionDialog;

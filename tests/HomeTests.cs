@@ -181,7 +181,7 @@ public class HomeTests
 	[Fact]
 	public void Ranking ()
 	{
-		Host host = Home(u => {
+		Home(u => {
 			u.name = "Me";
 			u.bestAll = 2500;
 			for (int i = 1; i <= 5; i++) {

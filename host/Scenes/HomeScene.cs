@@ -25,14 +25,12 @@ public static class HomeScene
 		main.presentGift.transform.position = new Vector3(0, 0.83f, -9);
 		main.GiftTitleText = Scenes.Label("GiftTitleText", main.presentGift.transform);
 		main.presentText = Scenes.Label("presentText", main.presentGift.transform);
-		Scenes.Add<PresentBtnClose>(Scenes.Sprite("PresentBtnClose", main.presentGift.transform, true)).mainCamera = cam;
+		PresentClose(main.presentGift, cam);
 		main.loginBonus = Scenes.Sprite("loginBonus");
 		Scenes.Add<Login_0>(main.loginBonus);
 		main.loginTitleText = Scenes.Label("loginTitleText", main.loginBonus.transform);
 		main.loginText = Scenes.Label("loginText", main.loginBonus.transform);
-		Scenes.Add<PresentBtnClose>(Scenes.Sprite("PresentBtnClose", main.loginBonus.transform, true)).mainCamera = cam;
-		main.presentGift.transform.Find("PresentBtnClose").localPosition = new Vector3(0, -2, 0);
-		main.loginBonus.transform.Find("PresentBtnClose").localPosition = new Vector3(0, -2, 0);
+		PresentClose(main.loginBonus, cam);
 		Scenes.Add<Black1>(Scenes.Sprite("Black1"));
 		Scenes.Add<Dialogs>(Scenes.Sprite("Dialogs", null, true));
 
@@ -139,6 +137,14 @@ public static class HomeScene
 		Scenes.Add<SDMasiro>(Scenes.Sprite("SDMasiro"));
 		Scenes.Add<SDRika>(Scenes.Sprite("SDRika"));
 		Scenes.Add<SDReiko>(Scenes.Sprite("SDReiko"));
+	}
+
+	// Each present panel's close button, below its texts.
+	static void PresentClose (GameObject panel, GameObject cam)
+	{
+		GameObject go = Scenes.Sprite("PresentBtnClose", panel.transform, true);
+		go.transform.localPosition = new Vector3(0, -2, 0);
+		Scenes.Add<PresentBtnClose>(go).mainCamera = cam;
 	}
 
 	static Sprite[] Arts (string name, int n)
