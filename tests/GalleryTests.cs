@@ -112,7 +112,10 @@ public class GalleryTests
 		Assert.Contains("PartsText: text \"Reiko picture 9\"", s);
 		Assert.Contains("PartsText: text \"Reiko picture 10\"", s);
 		Assert.DoesNotContain("AlbumParts3", s);
-		host.Command("click NextPageBtn");
+		// the first page's pictures load over frames, and a page press meanwhile is ignored
+		EngineHost.Click("NextPageBtn");
+		EngineHost.Click("NextPageBtn");
+		host.Command("wait 1");
 		Assert.Contains("image Album/album/album_01", host.Show());
 	}
 }
