@@ -46,6 +46,14 @@ public class GachaShopTests
 	}
 
 	[Fact]
+	public void GachaShopButtonOpensTheShop ()
+	{
+		Host host = Play.Home();
+		Go(host, "tap CommonBtnGacha", "wait 2");
+		Assert.Contains("scene Shop", Go(host, "click CommonBtnShop2"));
+	}
+
+	[Fact]
 	public void ShopBuysAPackOnlyWhenBillingPays ()
 	{
 		Host host = Play.Home();

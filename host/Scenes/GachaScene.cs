@@ -16,6 +16,8 @@ public static class GachaScene
 		b.onClick.AddListener(Scenes.Add<GachaUseBtn2>(b.gameObject).OnClick);
 		b = Scenes.Btn("GachaBackToHome", null, null);
 		b.onClick.AddListener(Scenes.Add<GachaBackToHome>(b.gameObject).OnClick);
+		b = Scenes.Btn("CommonBtnShop2", null, null);
+		b.onClick.AddListener(Scenes.Add<CommonBtnShop2>(b.gameObject).OnClick);
 
 		GameObject dialog = Scenes.UI("GachaDialogCon");
 		Scenes.Add<GachaDialogCon>(dialog);
