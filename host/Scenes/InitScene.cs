@@ -36,6 +36,10 @@ public static class InitScene
 		wvm.dialogMainBGRectTransform = wvm.dialogMainBGImage.GetComponent<RectTransform>();
 		wvm.dialogMainBGRectTransform.sizeDelta = new Vector2(600, 900);
 		Scenes.Btn("WebViewCloseBtn", wvm.webViewCanvasObj.transform, wvm.Close);
+		// the frame is scaled itself, as WebViewManager works out the margins from its own scale
+		wvm.webViewCanvasObj.transform.localScale = Vector3.one;
+		wvm.dialogMainBGRectTransform.localScale = new Vector3(0.01f, 0.01f, 1);
+		wvm.webViewCanvasObj.transform.GetChild(1).localScale = new Vector3(0.01f, 0.01f, 1);
 
 		Scenes.Add<KiyakuBG>(Scenes.Sprite("KiyakuBG"));
 		Scenes.Add<KiyakuBG2>(Scenes.Sprite("KiyakuBG2"));
