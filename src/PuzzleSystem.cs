@@ -175,6 +175,9 @@ public class PuzzleSystem : MonoBehaviour
 		APIConnectManager.Instance.battleResult = JsonUtility.FromJson<BattleResult>(json);
 
 		OideGlobal.score = GlobalParams.Instance.getTotalScore;
+		OideGlobal.score_today = APIConnectManager.Instance.battleResult.score_today;
+		OideGlobal.score_week = APIConnectManager.Instance.battleResult.score_week;
+		OideGlobal.score_all = APIConnectManager.Instance.battleResult.score_all;
 		
 		if(APIConnectManager.Instance.battleResult.is_high_score > 0) {
 			FadeSceneChanger.Instance.LoadScene("HighScore", true);

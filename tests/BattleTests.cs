@@ -256,6 +256,7 @@ public class BattleTests
 		Assert.Equal(score + score * 5 / 100 + score / 10, h.server.users[0].bestAll);
 		Assert.Equal(1100 + exp + exp / 10, h.server.users[0].exp[1]);
 		Assert.Equal("HighScore", EngineHost.activeScene);
+		Assert.Equal(h.server.users[0].bestAll, OideGlobal.score_all);
 	}
 
 	[Fact]
