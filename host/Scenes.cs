@@ -38,12 +38,20 @@ public static class Scenes
 		cam.tag = "MainCamera";
 		cam.GetComponent<Camera>().orthographicSize = Screen.height / 200f;
 		cam.transform.position = new Vector3(0, 0, -10);
-		GameObject cv = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas));
-		cv.transform.SetParent(cam.transform);
-		cv.transform.localPosition = new Vector3(0, 0, 10);
-		cv.transform.localScale = new Vector3(0.01f, 0.01f, 1);
-		canvas = cv.transform;
+		canvas = NewCanvas("Canvas", cam.transform, 10, 0.01f).transform;
 		return cam;
+	}
+
+	// A canvas at z in front of its parent, scale world units a pixel.
+	public static GameObject NewCanvas (string name, Transform parent, float z, float scale)
+	{
+		GameObject cv = new GameObject(name, typeof(RectTransform), typeof(Canvas));
+		if (parent != null) {
+			cv.transform.SetParent(parent);
+		}
+		cv.transform.localPosition = new Vector3(0, 0, z);
+		cv.transform.localScale = new Vector3(scale, scale, 1);
+		return cv;
 	}
 
 	public static GameObject Obj (string name, Transform parent = null)

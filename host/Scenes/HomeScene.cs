@@ -35,11 +35,7 @@ public static class HomeScene
 		Scenes.Add<Dialogs>(Scenes.Sprite("Dialogs", null, true));
 
 		// Anchored UI placed by the scripts in units of about a third of a world unit.
-		GameObject hc = new GameObject("HomeCanvas", typeof(RectTransform), typeof(Canvas));
-		hc.transform.SetParent(cam.transform);
-		hc.transform.localPosition = new Vector3(0, 0, 10);
-		hc.transform.localScale = new Vector3(0.3f, 0.3f, 1);
-		Transform ui = hc.transform;
+		Transform ui = Scenes.NewCanvas("HomeCanvas", cam.transform, 10, 0.3f).transform;
 
 		// The header.
 		Scenes.Add<Header>(Scenes.Obj("Header"));
@@ -197,8 +193,7 @@ public static class HomeScene
 	// A heal dialog prefab with a canvas of its own: OK spends a heal item or protein, or (with neither) goes to the Shop.
 	static GameObject HealDialog (string name, LifeHealDialog.ItemType type, bool spend)
 	{
-		GameObject go = new GameObject(name, typeof(RectTransform), typeof(Canvas));
-		go.transform.localScale = new Vector3(0.01f, 0.01f, 1);
+		GameObject go = Scenes.NewCanvas(name, null, 0, 0.01f);
 		LifeHealDialog d = Scenes.Add<LifeHealDialog>(go);
 		d.itemType = type;
 		if (spend) {

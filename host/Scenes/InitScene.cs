@@ -30,16 +30,14 @@ public static class InitScene
 		GameObject web = Scenes.Obj("WebViewManager");
 		WebViewManager wvm = Scenes.Add<WebViewManager>(web);
 		wvm.webViewObject = Scenes.Add<WebViewObject>(Scenes.Obj("WebViewObject", web.transform));
-		wvm.webViewCanvasObj = Canvas("WebViewCanvas", web.transform);
+		// the frame is scaled itself, as WebViewManager works out the margins from its own scale
+		wvm.webViewCanvasObj = Scenes.NewCanvas("WebViewCanvas", web.transform, 0, 1);
 		wvm.dialogMainBGImage = Scenes.Picture("DialogMainBG", wvm.webViewCanvasObj.transform);
 		wvm.dialogMainBGImage.sprite.border = new Vector4(40, 40, 40, 40);
 		wvm.dialogMainBGRectTransform = wvm.dialogMainBGImage.GetComponent<RectTransform>();
 		wvm.dialogMainBGRectTransform.sizeDelta = new Vector2(600, 900);
-		Scenes.Btn("WebViewCloseBtn", wvm.webViewCanvasObj.transform, wvm.Close);
-		// the frame is scaled itself, as WebViewManager works out the margins from its own scale
-		wvm.webViewCanvasObj.transform.localScale = Vector3.one;
 		wvm.dialogMainBGRectTransform.localScale = new Vector3(0.01f, 0.01f, 1);
-		wvm.webViewCanvasObj.transform.GetChild(1).localScale = new Vector3(0.01f, 0.01f, 1);
+		Scenes.Btn("WebViewCloseBtn", wvm.webViewCanvasObj.transform, wvm.Close).transform.localScale = new Vector3(0.01f, 0.01f, 1);
 
 		Scenes.Add<KiyakuBG>(Scenes.Sprite("KiyakuBG"));
 		Scenes.Add<KiyakuBG2>(Scenes.Sprite("KiyakuBG2"));
@@ -58,17 +56,8 @@ public static class InitScene
 	static GameObject Dialog (string name, Transform parent)
 	{
 		GameObject go = Scenes.Sprite(name, parent);
-		Canvas(name + "Canvas", go.transform);
+		Scenes.NewCanvas(name + "Canvas", go.transform, 0, 0.01f);
 		go.SetActive(false);
 		return go;
-	}
-
-	static GameObject Canvas (string name, Transform parent)
-	{
-		GameObject cv = new GameObject(name, typeof(RectTransform), typeof(Canvas));
-		cv.transform.SetParent(parent);
-		cv.transform.localPosition = Vector3.zero;
-		cv.transform.localScale = new Vector3(0.01f, 0.01f, 1);
-		return cv;
 	}
 }
