@@ -11,7 +11,7 @@ public class EnumData : MonoBehaviour
 
     }
     /// <summary>
-    /// No explicit values: 0 to 5 in declaration order, so reordering changes them.
+    /// No explicit values: 0 to 7 in declaration order, so reordering changes them.
     /// </summary>
     public enum BGM
     {

@@ -14,6 +14,7 @@ public class HomeBtnPlay : MonoBehaviour
 	private int spNo;
 	private float wait = 0.5f;
 	private bool isTap;
+	private GameObject tutorialDialog;
 	public Canvas tutorialDialogCanvas;
 	public GameObject tutorialDialogPrefab = null;
 	public GameObject lifeHealDialog_item_Prefab = null;
@@ -82,13 +83,16 @@ public class HomeBtnPlay : MonoBehaviour
 				if (GlobalParams.Instance.isFirst > 0) {
 					OideGlobal.isTutorial = true;
 
-					GameObject dobj = Instantiate (tutorialDialogPrefab) as GameObject;
+					// Made the first time; later openings bring the same dialog back.
+					if (tutorialDialog == null) {
+						tutorialDialog = Instantiate (tutorialDialogPrefab) as GameObject;
 
-					// Position and scale are reset after parenting so the dialog sits at the
-					// canvas origin at unit scale.
-					dobj.transform.parent = tutorialDialogCanvas.transform;
-					dobj.transform.localPosition = Vector3.zero;
-					dobj.transform.localScale = Vector3.one;
+						// Position and scale are reset after parenting so the dialog sits at the
+						// canvas origin at unit scale.
+						tutorialDialog.transform.parent = tutorialDialogCanvas.transform;
+						tutorialDialog.transform.localPosition = Vector3.zero;
+						tutorialDialog.transform.localScale = Vector3.one;
+					}
 				}
 			}
 		}

@@ -74,16 +74,25 @@ public class LifeHealDialog : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs even when the reply is empty; a done recover refills the stamina Header counts from. The
-    /// global dialog and input flags are released before the dialog destroys itself.
+    /// Runs even when the reply is empty; after a done recover the home data is taken from the
+    /// server again, so hearts, protein and items show what it holds. The global dialog and input
+    /// flags are released before the dialog destroys itself.
     /// </summary>
     private void OnComplete(string json) {
+        if (!string.IsNullOrEmpty(json) && JsonUtility.FromJson<GetCharaParam>(json).error == 0) {
+            SingletonBase<APIConnectManager>.Instance.Send("/api/home/", new SendParam(), this.gameObject, "OnHomeComplete", false);
+            return;
+        }
         this.isConnect = false;
-        if (!string.IsNullOrEmpty(json) && JsonUtility.FromJson<GetCharaParam>(json).error == 0) OideGlobal.staminaserver = OideGlobal.stamina_max;
 
         OideGlobal.isShowDialog = false;
         OideGlobal.canPress = true;
         Destroy(this.gameObject);
+    }
+
+    private void OnHomeComplete(string json) {
+        SingletonBase<APIConnectManager>.Instance.onHomeAPIComplete(json);
+        OnComplete(null);
     }
 
     public void CloseButtonClick()

@@ -46,7 +46,7 @@ public class OideGlobal
 	// User and characters, from the home reply.
 	public static string user_name = "none";
 	public static int maxNameLength = 8;
-	public static int chara_id;
+	public static int chara_id = 1;
 	public static int charaIdTmp;
 	public static int voiceCharaId = 1;
 	public static int isRelease1, isRelease2, isRelease3, isRelease4, isRelease5;

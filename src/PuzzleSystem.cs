@@ -178,6 +178,7 @@ public class PuzzleSystem : MonoBehaviour
 		OideGlobal.score_today = APIConnectManager.Instance.battleResult.score_today;
 		OideGlobal.score_week = APIConnectManager.Instance.battleResult.score_week;
 		OideGlobal.score_all = APIConnectManager.Instance.battleResult.score_all;
+		OideGlobal.isBattle = 1;
 		
 		if(APIConnectManager.Instance.battleResult.is_high_score > 0) {
 			FadeSceneChanger.Instance.LoadScene("HighScore", true);

@@ -324,7 +324,7 @@ public class BattleTests
 		h.Command("wait 2");
 		Assert.Equal("Home", EngineHost.activeScene);
 		Assert.Equal(0, GlobalParams.Instance.getTotalScore);
-		Assert.Equal(0, OideGlobal.mode);
+		Assert.Equal(3, OideGlobal.mode);
 	}
 
 	[Fact]

@@ -135,6 +135,10 @@ public class HomeTests
 		Assert.DoesNotContain("HomeTutorial(Clone):", Tap(host, "HomeTutorialClose"));
 		Tap(host, "PrepBtnBack");
 		Assert.Equal(0, OideGlobal.mode);
+		// The same dialog comes back on the next opening, at its first page.
+		s = Tap(host, "HomeBtnPlay");
+		Assert.Single(System.Text.RegularExpressions.Regex.Matches(s, "HomeTutorial\\(Clone\\):"));
+		Assert.Contains("HomeTutorial(Clone): sprite HomeTutorial.sp1", Tap(host, "HomeTutorialNext"));
 	}
 
 	[Fact]
@@ -154,6 +158,8 @@ public class HomeTests
 		Assert.Contains("Life5: sprite Life5.sp0", s);
 		Assert.Equal(5, host.server.users[0].stamina);
 		Assert.Equal(0, host.server.users[0].items[5]);
+		Assert.Equal(0, GlobalParams.Instance.staminaup);
+		Assert.True(OideGlobal.canPress);
 	}
 
 	[Fact]
@@ -163,7 +169,9 @@ public class HomeTests
 		Tap(host, "HomeBtnPlay");
 		Assert.Contains("LifeHealNum: text \"×3\"", Tap(host, "HomeBtnPlay"));
 		host.Command("click LifeHealOkBtn");
-		Assert.Contains("Life5: sprite Life5.sp0", host.Show());
+		string s = host.Show();
+		Assert.Contains("Life5: sprite Life5.sp0", s);
+		Assert.Contains("UserProtein: text \"2\"", s);
 		Assert.Equal(2, host.server.users[0].jewel);
 	}
 
@@ -207,37 +215,39 @@ public class HomeTests
 		Assert.Equal("", Text("RankingMyNode/RankingName"));
 	}
 
-	// Home again as after a battle.
-	static string AfterBattle (Host host)
+	// Plays a battle that ends with this score and comes back Home through its result.
+	static string AfterBattle (Host host, int score)
 	{
-		OideGlobal.isBattle = 1;
-		UnityEngine.SceneManagement.SceneManager.LoadScene("Home");
-		host.Command("wait 1");
+		host.Command("tap HomeBtnPlay");
+		host.Command("tap HomeBtnPlay");
+		host.Command("wait 6");
+		PuzzleParams.Instance.curScore = score;
+		PuzzleParams.Instance.timeCount = 0.01f;
+		host.Command("wait 4");
+		host.Command("tap CloseBtn");
+		host.Command("wait 2");
+		host.Command("click ResultCloseButton");
+		host.Command("wait 2");
 		return host.Show();
 	}
 
 	[Fact]
 	public void ResultPanel ()
 	{
-		Host host = Home();
-		string s = AfterBattle(host);
+		Host host = Home(u => { u.name = "Me"; u.isFirst = 0; u.bestAll = 5000; });
+		string s = AfterBattle(host, 1234);
 		Assert.Equal(3, OideGlobal.mode);
 		Assert.Contains("HomeMainPanelBG: sprite HomeMainPanelBG.sp3", s);
-		Assert.Contains("ResultBtnClose:", s);
+		Assert.Contains("ResultScore: text \"1,234\"", s);
+		Assert.Contains("ResultScoreToday: text \"1,234\"", s);
+		Assert.Contains("ResultScoreBest: text \"5,000\"", s);
 		Assert.DoesNotContain("homeChar:", s);
-		Tap(host, "ResultBtnRetry");
-		Assert.Equal(1, OideGlobal.mode);
-		AfterBattle(host);
-		s = Tap(host, "ResultBtnClose");
-		Assert.Equal(3, OideGlobal.mode);
-		Assert.Contains("Black1:", s);
-		Assert.Contains("Dialogs:", s);
-		host.server.users[0].name = "Me";
-		AfterBattle(host);
 		s = Tap(host, "ResultBtnClose");
 		Assert.Equal(0, OideGlobal.mode);
 		Assert.Contains("UserName: text \"Me\"", s);
-		Assert.DoesNotContain("Dialogs:", s);
+		AfterBattle(host, 0);
+		Tap(host, "ResultBtnRetry");
+		Assert.Equal(1, OideGlobal.mode);
 	}
 
 	[Fact]

@@ -95,6 +95,7 @@ public class StartTests
 		host.Command("click GiveUpBtn");
 		host.Command("wait 4");
 		Assert.Equal("Home", EngineHost.activeScene);
+		Assert.DoesNotContain("Exception", host.output.ToString());
 	}
 
 	[Fact]
