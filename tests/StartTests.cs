@@ -69,7 +69,7 @@ public class StartTests
 		Assert.Contains("scene Home", screen);
 		Assert.Contains("UserName: text \"none\"", screen);
 		Assert.Contains("UserLevel: text \"Lv.1\"", screen);
-		Assert.Contains("UserProtein: text \"0\"", screen);
+		Assert.Contains("UserProtein: text \"6\"", screen);
 		Assert.Contains("LifeHeart5: image", screen);
 		Assert.Contains("homeChar: sprite", screen);
 		Assert.Equal(host.server.users[0].stamina, OideGlobal.stamina);

@@ -10,8 +10,11 @@
 // - 100 exp a level, up to level 50. Each level gained gives the character its first voice not yet got, each fifth level
 //   its first album picture not yet got too. One more character is released each time any level reaches 5, 10, 15, 20.
 // - battleresult counts once for the open battle_id: it adds the exp to the main character and keeps the best score of
-//   today, this week (from Monday) and all time. The ranking is the users with a name and a score, best first, top 100.
-// - present hands out the waiting gifts, with a login bonus of 1 jewel on the first call of each day; each once.
+//   today, this week (from Monday) and all time. The ranking is the users with a name and a score, best first, top 100;
+//   the player's rank is the place among those same users (0 when not among them).
+// - home (and present, should it come first) adds a login bonus of 1 jewel to the waiting gifts on the first call of each
+//   day, and each waiting gift's jewel to the user once, so home's reply counts them; present lists the waiting gifts once,
+//   then clears them.
 // - gacha: count 1 for 2 jewel or 10 for 20. A draw gives a voice and an album picture of a released character still under
 //   3 stars ("complete" when none is), one item (item_id 1..4 is item2..item5), 30 exp to the main character, and a bonus
 //   item when the voice or the picture reaches 3 stars. Each got voice or picture counts one star more, up to 3.
@@ -269,8 +272,23 @@ public class GameServer
 		}
 	}
 
+	// The day's login bonus joins the waiting gifts, and each waiting gift's jewel is added once.
+	void AddGifts (User u, DateTime now)
+	{
+		string today = now.ToString("yyyy-MM-dd");
+		if (u.loginDay != today) {
+			u.loginDay = today;
+			u.presents.Add(new Gift("login", "ログインボーナス", "プロテイン×1", 1));
+		}
+		foreach (Gift g in u.presents.Where(g => !g.added)) {
+			g.added = true;
+			u.jewel += g.jewel;
+		}
+	}
+
 	JsonObject Home (User u, DateTime now)
 	{
+		AddGifts(u, now);
 		JsonObject charas = new JsonObject();
 		for (int c = 1; c <= 5; c++) {
 			int gotVoices = 0;
@@ -287,9 +305,9 @@ public class GameServer
 			charas["chara" + c] = new JsonObject { ["name"] = charaNames[c], ["isRelease"] = u.Released(c) ? 1 : 0,
 				["level"] = u.Level(c).ToString(), ["voice"] = gotVoices + "/" + voicesPerChara, ["album"] = gotAlbums + "/" + albums };
 		}
-		List<User> ranked = users.Where(x => x.bestAll > 0).OrderByDescending(x => x.bestAll).ThenBy(x => x.user_id).ToList();
+		List<User> ranked = users.Where(x => x.bestAll > 0 && x.name != "none").OrderByDescending(x => x.bestAll).ThenBy(x => x.user_id).ToList();
 		JsonArray ranking = new JsonArray();
-		foreach (User x in ranked.Where(x => x.name != "none").Take(100)) {
+		foreach (User x in ranked.Take(100)) {
 			ranking.Add(new JsonObject { ["user_id"] = x.user_id, ["user_name"] = x.name, ["score"] = x.bestAll, ["chara_id"] = x.chara_id });
 		}
 		JsonObject global = new JsonObject { ["jewel"] = u.jewel, ["stamina"] = u.stamina, ["stamina_max"] = staminaMax,
@@ -307,14 +325,9 @@ public class GameServer
 
 	JsonObject Present (User u, DateTime now)
 	{
-		string today = now.ToString("yyyy-MM-dd");
-		if (u.loginDay != today) {
-			u.loginDay = today;
-			u.presents.Add(new Gift("login", "ログインボーナス", "プロテイン×1", 1));
-		}
+		AddGifts(u, now);
 		JsonArray presents = new JsonArray();
 		foreach (Gift g in u.presents) {
-			u.jewel += g.jewel;
 			presents.Add(new JsonObject { ["type"] = g.type, ["comment"] = g.comment, ["name"] = g.name });
 		}
 		u.presents.Clear();
