@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// On a tile's character sprite: once its tile is cleared it flies to the homing target in
-/// flyTime seconds and is removed there. The first one of a column shows the hit effect.
+/// On a tile's character sprite: once its tile is cleared it flies to the homing target (PuzzleParams'
+/// one when none was set, as for a new bomb) in flyTime seconds and is removed there. The first one of
+/// a column shows the hit effect.
 /// </summary>
 public class FlyingMovement : MonoBehaviour
 {
@@ -22,6 +23,7 @@ public class FlyingMovement : MonoBehaviour
 	public void HomingStart(bool newIsFirst)
 	{
 		isFirst = newIsFirst;
+		if (homingTarget == null) homingTarget = PuzzleParams.Instance.homingTargetObject;
 		startPos = transform.position;
 		curTime = 0f;
 		isFlying = true;

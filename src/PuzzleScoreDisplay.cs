@@ -110,6 +110,8 @@ public class PuzzleScoreDisplay : MonoBehaviour {
         PuzzleParams.Instance.curScore = 0;
         displayScore = 0;
         differenceScore = 0;
+        // Update draws only on a change, so the 0 is drawn here; not before Init, when the number may not have started.
+        if(isInit)mySN.Value = 0;
     }
 
     /// <summary>

@@ -57,7 +57,7 @@ public class BattleTests
 	}
 
 	// Lays the board row by row (row 0 on top): 1-5 a character facing up, a-e one a quarter off (a tap turns it up),
-	// X a bomb A and Y a bomb B (colour 1), both a quarter off.
+	// X a bomb A and Y a bomb B (colour 1), both a quarter off and, as the refill lays them, with no homing target.
 	static void Lay (params string[] rows)
 	{
 		PuzzleUsingResources res = PuzzleUsingResources.Instance;
@@ -71,6 +71,7 @@ public class BattleTests
 				t.SetCharaSprite(type == TileType.Normal ? res.GetCharacterSprite(id) : res.GetBombSprite(type));
 				t.SetTileSprite(res.GetTileSprite(id));
 				t.SetDirCount(char.IsDigit(c) ? 0 : 3);
+				if (type != TileType.Normal) t.SetHomingTarget(null);
 				t.transform.eulerAngles = new Vector3(0, 0, t.dirCount * 90);
 			}
 		}
@@ -199,19 +200,23 @@ public class BattleTests
 		Assert.Equal(1, Count(TileType.Bomb_A));
 		Until(() => !pp.isTileChecking);
 		Lay("12312", "23123", "31X31", "12312", "23123");
+		GameObject bomb = ps.tileSet[2, 2].GetComponent<Tile>().myCharaSR.gameObject;
 		pp.curScore = 0;
 		h.Command("tap Tile_2_2");
 		Assert.Equal((100 + 6 * 6 * 25) * 9, pp.curScore);
 		Assert.Equal(1, ExperienceCalculator.Instance.useBombNum);
+		h.Command("wait 1");
+		Assert.True(bomb == null);
+		Assert.DoesNotContain("Exception", h.output.ToString());
 	}
 
 	[Fact]
 	public void ABombBClearsEveryTileOfItsColour ()
 	{
 		Host h = Battle();
-		Lay("12312", "23123", "31Y31", "12312", "23123");
+		Lay("12312", "23123", "32Y32", "12312", "23123");
 		h.Command("tap Tile_2_2");
-		Assert.Equal((100 + 6 * 6 * 25) * 9, pp.curScore);
+		Assert.Equal((100 + 4 * 4 * 25) * 7, pp.curScore);
 	}
 
 	[Fact]
@@ -285,6 +290,9 @@ public class BattleTests
 		Assert.Equal(1000, pp.curScore);
 		h.Command("gui Score Reset");
 		Assert.Equal(0, pp.curScore);
+		string[] digits = Array.FindAll(h.Show().Split('\n'), l => l.Contains("sprite digit_"));
+		Assert.Equal(3, digits.Length); // the clock's two and the score's 0
+		Assert.EndsWith("digit_0", digits[2]);
 		h.Command("gui Fever Count+5");
 		Assert.Equal(5, pp.curFeverCount);
 		h.Command("gui Back Home");
