@@ -9,7 +9,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 // Does the engine's part of a player: starts the server stand-in, builds the scenes, runs the frames
-// and takes the typed commands (tap, click, gui, type, wait, show, quit).
+// and takes the typed commands (tap, click, gui, type, pause, resume, wait, show, quit).
 public class Host
 {
 	public GameServer server;
@@ -23,6 +23,9 @@ public class Host
 		string data = Path.Combine(Path.GetTempPath(), "game-save");
 		string scene = "Init";
 		int w = 640, h = 1136, seed = 0;
+		List<string> options = new List<string>(args);
+		bool competition = options.Remove("--competition");
+		args = options.ToArray();
 		for (int i = 0; i + 1 < args.Length; i += 2) {
 			string v = args[i + 1];
 			switch (args[i]) {
@@ -44,6 +47,7 @@ public class Host
 		EngineHost.dataPath = data;
 		EngineHost.SetScreen(w, h);
 		ResetGame();
+		RankersManager.competition = competition;
 		UnityEngine.Random.InitState(seed);
 		Scenes.serverURL = url;
 		EngineHost.sceneBuilder = Scenes.Build;
@@ -100,11 +104,15 @@ public class Host
 			if (xy.Length == 2 && float.TryParse(xy[0], out x) && float.TryParse(xy[1], out y)) {
 				EngineHost.Touch(new Vector3(x, y, 0));
 			} else {
-				done = EngineHost.TouchObject(arg);
+				if (!EngineHost.TouchObject(arg)) {
+					return "nothing named " + arg + " on the screen to tap\n";
+				}
 			}
 			break;
 		case "click": done = EngineHost.Click(arg); break;
 		case "gui": EngineHost.GuiClick(arg); break;
+		case "pause": EngineHost.Pause(true); break;
+		case "resume": EngineHost.Pause(false); break;
 		case "type":
 			string[] nt = (arg + " ").Split(new char[] { ' ' }, 2);
 			done = false;
@@ -159,6 +167,10 @@ public class Host
 			if (txt != null && txt.enabled && !string.IsNullOrEmpty(txt.text)) {
 				s += " text \"" + txt.text.Replace("\n", "\\n") + "\"";
 			}
+			int turn = Mathf.RoundToInt(go.transform.eulerAngles.z) % 360;
+			if (s != "" && turn != 0) {
+				s += " turned " + turn;
+			}
 			if (s != "") {
 				sb.Append("  " + go.name + ":" + s + "\n");
 			}
@@ -179,11 +191,7 @@ public class Host
 
 	static bool OnScreen (GameObject go)
 	{
-		if (Camera.main == null) {
-			return true;
-		}
-		Vector3 p = Camera.main.WorldToScreenPoint(go.transform.position);
-		return p.x >= -1 && p.x <= Screen.width + 1 && p.y >= -1 && p.y <= Screen.height + 1;
+		return Camera.main == null || EngineHost.OnScreen(Camera.main.WorldToScreenPoint(go.transform.position));
 	}
 
 	public void Stop ()

@@ -19,9 +19,9 @@ public class AdsHelpersTests
 		AndcAdBanner banner = first.myAndcAdBanner;
 		first.ShowBanner();
 		Assert.True(banner.shown);
-		EngineHost.Pause(true);
+		host.Command("pause");
 		Assert.True(banner.stopped);
-		EngineHost.Pause(false);
+		host.Command("resume");
 		Assert.False(banner.stopped);
 		first.HideBanner();
 		Assert.False(banner.shown);
@@ -31,8 +31,6 @@ public class AdsHelpersTests
 	public void InterstitialShowsAfterTheDelayOrAtOnce ()
 	{
 		Play.Start();
-		new GameObject("AndCInterstitialManager", typeof(AndcAdInterstitial), typeof(AndCInterstitialManager));
-		EngineHost.Step();
 		AndcAdInterstitial ad = AndCInterstitialManager.Instance.myAndcInterstitial;
 		AndCInterstitialManager.Instance.ShowInterstitial();
 		EngineHost.Run(0.2f);
@@ -48,7 +46,6 @@ public class AdsHelpersTests
 	public void ResultAsksIMobileForAnInterstitialWhenOneIsThere ()
 	{
 		Play.Start();
-		Object.DontDestroyOnLoad(new GameObject("IMobileManager", typeof(IMobileManager)));
 		OideGlobal.user_name = "Tester";
 		EngineHost.StartScene("Result");
 		EngineHost.Run(1);

@@ -153,6 +153,7 @@ public class BattleTests
 	{
 		Host h = Battle();
 		Lay("12312", "23123", "44d31", "12312", "23123");
+		Assert.Matches("Tile_2_2: sprite \\S+ turned 270\n", h.Show());
 		GameObject below = ps.tileSet[1, 3];
 		h.Command("tap Tile_2_2");
 		Assert.Equal(300, pp.curScore);

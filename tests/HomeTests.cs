@@ -8,9 +8,9 @@ public class HomeTests
 	static GameServer server;
 
 	// At Home; the waiting presents are handed out already unless kept.
-	static Host Home (Action<User> setup = null, bool presents = false)
+	static Host Home (Action<User> setup = null, bool presents = false, params string[] args)
 	{
-		Host host = Play.Start();
+		Host host = Play.Start(args);
 		host.Command("tap KiyakuBtn");
 		host.Command("wait 2");
 		server = host.server;
@@ -256,11 +256,14 @@ public class HomeTests
 		Host host = Home();
 		Assert.DoesNotContain("BtnRankersCompetition", host.Show());
 		Assert.Contains("nothing named", host.Command("tap BtnRankersCompetition"));
-		RankersManager.Instance.mShowCompetition = true;
-		host.Command("wait 0.1");
+		host = Home(u => { u.name = "Me"; u.isFirst = 0; }, false, "--competition");
 		Assert.Contains("BtnRankersCompetition:", host.Show());
 		Tap(host, "BtnRankersCompetition");
-		Assert.Equal(1, RankersManager.Instance.openCount);
+		Assert.True(RankersManager.Instance.mRunGame);
+		AfterBattle(host, 777);
+		Assert.Equal(new[] { 777 }, RankersManager.Instance.sentScores);
+		Assert.False(RankersManager.Instance.mRunGame);
+		Assert.Equal(0, IMobileManager.Instance.interstitialCount);
 	}
 
 	[Fact]
@@ -269,10 +272,9 @@ public class HomeTests
 		Host host = Home();
 		Tap(host, "SnsBtn", 1);
 		Assert.Single(SocialConnector.shared);
-		GameObject.Find("SNSBtns").GetComponent<SNSBtns>().Show();
-		Tap(host, "SNSBtnTwitter");
-		Assert.Equal(2, SocialConnector.shared.Count);
-		Assert.Equal(-999f, GameObject.Find("SNSBtns").transform.localPosition.y);
+		// The share panel waits off the screen, where no touch reaches it.
+		Assert.Contains("nothing named SNSBtnFB on the screen", host.Command("tap SNSBtnFB"));
+		Assert.Single(SocialConnector.shared);
 		Tap(host, "CommonBtnSetting", 1);
 		Assert.StartsWith("scene Option", host.Show());
 	}

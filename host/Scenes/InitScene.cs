@@ -16,6 +16,10 @@ public static class InitScene
 		Object.DontDestroyOnLoad(Scenes.Add<RankersManager>(Scenes.Obj("RankersManager")));
 		GameObject banner = Scenes.Obj("AndCBannerManager");
 		Scenes.Add<AndCBannerManager>(banner).myAndcAdBanner = Scenes.Add<AndcAdBanner>(banner);
+		GameObject interstitial = Scenes.Obj("AndCInterstitialManager");
+		Scenes.Add<AndCInterstitialManager>(interstitial).myAndcInterstitial = Scenes.Add<AndcAdInterstitial>(interstitial);
+		// The i-mobile interstitials that Result asks for a named player.
+		Object.DontDestroyOnLoad(Scenes.Add<IMobileManager>(Scenes.Obj("IMobileManager")));
 
 		APIConnectManager api = Scenes.Add<APIConnectManager>(Scenes.Obj("APIConnectManager"));
 		api.serverURL = Scenes.serverURL;

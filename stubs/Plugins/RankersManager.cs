@@ -1,4 +1,4 @@
-// Stand-in for the Rankers competition SDK's manager singleton: plain flags a test or the host sets, and records and logs what it was asked.
+// Stand-in for the Rankers competition SDK's manager singleton: a competition runs when the host was started with --competition; it records and logs what it was asked.
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -15,6 +15,7 @@ public class RankersManager : MonoBehaviour
 
 	public bool mRunGame;          // a competition game is being played
 	public bool mShowCompetition;  // a competition is open
+	public static bool competition;  // the host's --competition
 	public int checkCount;
 	public int openCount;
 	public List<int> sentScores = new List<int>();
@@ -27,12 +28,14 @@ public class RankersManager : MonoBehaviour
 	public void CheckCompetition ()
 	{
 		checkCount++;
+		mShowCompetition = competition;
 		Debug.Log("[rankers] CheckCompetition");
 	}
 
 	public void OpenCompetition ()
 	{
 		openCount++;
+		mRunGame = true;
 		Debug.Log("[rankers] OpenCompetition");
 	}
 

@@ -139,6 +139,7 @@ namespace UnityEngine
 
 		public static void Touch (Vector3 screenPoint) { touches.Enqueue (screenPoint); }
 
+		// Touches the named object's collider where it is on the screen; false when none is there.
 		public static bool TouchObject (string name)
 		{
 			Camera cam = Camera.main;
@@ -147,10 +148,17 @@ namespace UnityEngine
 				if (go.name == name && go.activeInHierarchy)
 					foreach (Component c in go.GetComponentsInChildren<Component> (false))
 						if (Enabled (c)) {
-							Touch (cam.WorldToScreenPoint (c is BoxCollider ? ((BoxCollider)c).WorldCenter () : ((BoxCollider2D)c).WorldCenter ()));
+							Vector3 p = cam.WorldToScreenPoint (c is BoxCollider ? ((BoxCollider)c).WorldCenter () : ((BoxCollider2D)c).WorldCenter ());
+							if (!OnScreen (p)) continue;
+							Touch (p);
 							return true;
 						}
 			return false;
+		}
+
+		public static bool OnScreen (Vector3 screenPoint)
+		{
+			return screenPoint.x >= -1 && screenPoint.x <= Screen.width + 1 && screenPoint.y >= -1 && screenPoint.y <= Screen.height + 1;
 		}
 
 		public static bool Click (string name)
@@ -274,11 +282,11 @@ namespace UnityEngine
 			}
 		}
 
-		// The enabled box collider under the screen point that is nearest the camera (smallest z).
+		// The enabled box collider under the screen point, on the screen, that is nearest the camera (smallest z).
 		static GameObject HitObject (Vector3 screenPoint)
 		{
 			Camera cam = Camera.main;
-			if (cam == null) return null;
+			if (cam == null || !OnScreen (screenPoint)) return null;
 			Vector3 p = cam.ScreenToWorldPoint (screenPoint);
 			GameObject best = null;
 			float bestZ = float.MaxValue;
