@@ -51,6 +51,7 @@ public class GachaShopTests
 		Host host = Play.Home();
 		Go(host, "tap CommonBtnGacha", "wait 2");
 		Assert.Contains("scene Shop", Go(host, "click CommonBtnShop2"));
+		Assert.Contains("scene Home", Go(host, "click ShopBackBtn", "wait 2"));
 	}
 
 	[Fact]

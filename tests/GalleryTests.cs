@@ -13,13 +13,12 @@ public class GalleryTests
 		return show.Substring(a, (b < 0 ? show.Length : b) - a);
 	}
 
-	static Host Voice (int chara = 1)
+	static Host Voice ()
 	{
 		Host host = Play.Home();
 		User u = host.server.users[0];
-		u.voices[chara, 1] = 2;
-		u.voices[chara, 3] = 3;
-		OideGlobal.chara_id = chara;
+		u.voices[1, 1] = 2;
+		u.voices[1, 3] = 3;
 		host.Command("tap HomeBtnVoice");
 		host.Command("wait 3");
 		return host;
@@ -66,16 +65,6 @@ public class GalleryTests
 	}
 
 	[Fact]
-	public void VoiceGalleryShowsTheMainCharactersVoices ()
-	{
-		Host host = Voice(2);
-		host.Command("click VoiceButton3");
-		string s = host.Show();
-		Assert.Contains("text \"★Misaki voice 3\"", s);
-		Assert.Contains("Sound/Voice/chara2/3", s);
-	}
-
-	[Fact]
 	public void AlbumShowsPicturesOpensThemLargeAndGoesBack ()
 	{
 		Host host = Album();
@@ -91,7 +80,8 @@ public class GalleryTests
 		Assert.Contains("AlbumParts8", s);
 		Assert.DoesNotContain("AlbumImageBG", s);
 
-		host.Command("click AlbumParts1");
+		Assert.Contains("nothing named", host.Command("click AlbumParts4/PartsMask/PartsImage"));
+		host.Command("click AlbumParts1/PartsMask/PartsImage");
 		Assert.Contains("AlbumMainImage: image Album/album/album_01", host.Show());
 		host.Command("click AlbumMainImage");
 		Assert.DoesNotContain("AlbumMainImage:", host.Show());

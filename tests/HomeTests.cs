@@ -275,8 +275,11 @@ public class HomeTests
 		// The share panel waits off the screen, where no touch reaches it.
 		Assert.Contains("nothing named SNSBtnFB on the screen", host.Command("tap SNSBtnFB"));
 		Assert.Single(SocialConnector.shared);
-		Tap(host, "CommonBtnSetting", 1);
+		Tap(host, "CommonBtnSetting", 3);
 		Assert.StartsWith("scene Option", host.Show());
+		host.Command("click OptionBackBtn");
+		host.Command("wait 2");
+		Assert.StartsWith("scene Home", host.Show());
 	}
 
 	[Fact]

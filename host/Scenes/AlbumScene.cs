@@ -30,18 +30,18 @@ public static class AlbumScene
 		back.onClick.AddListener(Scenes.Add<AlbumBackBtn>(back.gameObject).OnClick);
 	}
 
-	// One entry: a button opening its picture large, its comment, its picture behind a mask, three stars.
+	// One entry: its comment, its picture behind a mask as the button opening it large, three stars.
 	static GameObject Part (string name, AlbumList list)
 	{
-		Button b = Scenes.Btn(name, list.transform, null);
+		Image b = Scenes.Picture(name, list.transform);
 		AlbumParts ap = Scenes.Add<AlbumParts>(b.gameObject);
 		ap.partsText = Scenes.Label("PartsText", b.transform);
 		ap.partsMaskObj = Scenes.UI("PartsMask", b.transform);
-		ap.partsImage = Scenes.Picture("PartsImage", ap.partsMaskObj.transform);
+		ap.partsImage = Scenes.Btn("PartsImage", ap.partsMaskObj.transform, null).GetComponent<Image>();
 		ap.star_1 = Scenes.Picture("Star1", b.transform).gameObject;
 		ap.star_2 = Scenes.Picture("Star2", b.transform).gameObject;
 		ap.star_3 = Scenes.Picture("Star3", b.transform).gameObject;
-		b.onClick.AddListener(() => list.PartsClick(ap.partsImage));
+		ap.partsImage.GetComponent<Button>().onClick.AddListener(() => list.PartsClick(ap.partsImage));
 		return b.gameObject;
 	}
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-// The Shop scene: six packs to buy through IAPController, and the protein count.
+// The Shop scene: six packs to buy through IAPController, the protein count and a back button.
 public static class ShopScene
 {
 	public static void Build ()
@@ -24,5 +24,7 @@ public static class ShopScene
 		b.onClick.AddListener(Scenes.Add<ShopBuyBtn5>(b.gameObject).OnClick);
 		b = Scenes.Btn("ShopBuyBtn6", null, null);
 		b.onClick.AddListener(Scenes.Add<ShopBuyBtn6>(b.gameObject).OnClick);
+		b = Scenes.Btn("ShopBackBtn", null, null);
+		b.onClick.AddListener(Scenes.Add<AlbumBackBtn>(b.gameObject).OnClick);
 	}
 }

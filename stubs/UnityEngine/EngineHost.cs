@@ -164,7 +164,7 @@ namespace UnityEngine
 		public static bool Click (string name)
 		{
 			foreach (GameObject go in objects.ToArray ()) {
-				if (go.name != name || !go.activeInHierarchy) continue;
+				if ((go.name != name && GameObject.Find (name) != go) || !go.activeInHierarchy) continue;
 				UnityEngine.UI.Button button = go.GetComponent<UnityEngine.UI.Button> ();
 				if (button == null || !button.enabled || !button.interactable) continue;
 				bool was = inFrame;
