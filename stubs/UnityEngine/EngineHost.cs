@@ -163,8 +163,9 @@ namespace UnityEngine
 
 		public static bool Click (string name)
 		{
+			GameObject byPath = GameObject.Find (name);
 			foreach (GameObject go in objects.ToArray ()) {
-				if ((go.name != name && GameObject.Find (name) != go) || !go.activeInHierarchy) continue;
+				if ((go.name != name && go != byPath) || !go.activeInHierarchy) continue;
 				UnityEngine.UI.Button button = go.GetComponent<UnityEngine.UI.Button> ();
 				if (button == null || !button.enabled || !button.interactable) continue;
 				bool was = inFrame;
