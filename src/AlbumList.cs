@@ -82,7 +82,7 @@ public class AlbumList : MonoBehaviour {
 		// Example: 17 entries give a last page of floor(16/8) = 2.
 		if (pageNo < 0) {
 
-			pageNo = Mathf.FloorToInt((albumData.Count-1 )/ 8f);
+			pageNo = Mathf.Max(0, Mathf.FloorToInt((albumData.Count-1 )/ 8f));
 
 		} else if (pageNo > Mathf.FloorToInt((albumData.Count-1) / 8f)) {
 

@@ -14,7 +14,7 @@ public class CCAlbum : MonoBehaviour {
 		// ChangeText maps 0 to 4 onto album1 to album5. Any other value leaves the album1 text set
 		// above in place.
 		if(OideGlobal.chara_id > 0) {
-			ChangeText(OideGlobal.chara_id);
+			ChangeText(OideGlobal.chara_id - 1);
 		}else{
 			ChangeText(0);
 		}

@@ -46,6 +46,7 @@ public class CCBtnSet : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
+		wait -= Time.deltaTime;
 		if (wait < 0 && spNo == 1) {
 			spNo = 0;
 			sr.sprite = sp [spNo];

@@ -14,7 +14,7 @@ public class CCLevel : MonoBehaviour {
 		// ChangeText maps 0 to 4 onto level1 to level5. Any other value leaves the level1 text set
 		// above in place.
 		if(OideGlobal.chara_id > 0) {
-			ChangeText(OideGlobal.chara_id);
+			ChangeText(OideGlobal.chara_id - 1);
 		}else{
 			ChangeText(0);
 		}

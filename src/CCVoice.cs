@@ -11,7 +11,7 @@ public class CCVoice : MonoBehaviour {
 		// voice1 is set first so the text is filled even when ChangeText ignores the index.
 		text.text = OideGlobal.voice1;
 		if(OideGlobal.chara_id > 0){
-			ChangeText(OideGlobal.chara_id);
+			ChangeText(OideGlobal.chara_id - 1);
 		}else {
 			ChangeText(0);
 		}

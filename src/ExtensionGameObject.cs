@@ -69,6 +69,7 @@ public static class ExtensionGameObject
 			}
 		}catch
 		{
+			return false;
 		}
 		return true;
 	}

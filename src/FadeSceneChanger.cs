@@ -44,11 +44,15 @@ public class FadeSceneChanger : MonoBehaviour
 			//フェード中
 			if (isFade == true)
 			{
-				// While fading, only the target name changes, unless the screen is already fully
-				// black; then Blank loads at once.
+				// While fading out, only the target name changes, unless the screen is already fully
+				// black; then Blank loads at once. A fade-in turns back into a fade-out.
 				if (isHalfWay == true)
 				{
 					SceneManager.LoadScene("Blank");
+				}
+				else if (endColor.a == 0.0f)
+				{
+					FadeOut(fadeOutTime, Color.black);
 				}
 			}
 			else

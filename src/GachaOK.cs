@@ -61,6 +61,8 @@ public class GachaOK : MonoBehaviour {
 			}
 			pictureLoader.OnPictureLoaded += PictureLoadComplete;
 			pictureLoader.Setup(filenames);
+		}else{
+			isConnecting = false;
 		}
 	}
 

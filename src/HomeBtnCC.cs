@@ -65,6 +65,7 @@ public class HomeBtnCC : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
+		wait -= Time.deltaTime;
 		if(wait < 0.0f)
 		{
 			if(spNo == 1)

@@ -41,6 +41,7 @@ public class HomeBtnPlay : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
+		wait -= Time.deltaTime;
 		if(wait < 0.0f)
 		{
 			if(spNo == 1)
@@ -204,9 +205,14 @@ public class HomeBtnPlay : MonoBehaviour
 			GlobalParams.Instance.battle_id = uint.Parse(param.battle_id.ToString());
 
 			// Re-arms Update's mode-1 branch, which loads the puzzle scene once this 0.4 s
-			// cooldown lapses.
+			// cooldown lapses. A refused start fades Home back in instead.
 			OideGlobal.canPressWait = 0.4f;
-			isTap = true;
+			isTap = error == 0;
+			if(error != 0)
+			{
+				FadeSceneChanger.Instance.FadeInStart();
+				AudioManager.Instance.PlayBGM(2, true);
+			}
 		}
 	}
 }

@@ -30,6 +30,7 @@ public class HomeBtnVoice : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
+		wait -= Time.deltaTime;
 		if(wait < 0.0f)
 		{
 			if(spNo == 1)

@@ -15,6 +15,7 @@ public class LifeTime : MonoBehaviour {
 		
 		txt = OideGlobal.staminaTime;
 		staminaText = gameObject.GetComponent<Text>();
+		staminaText.text = txt;
 		
 		rt = gameObject.GetComponent<RectTransform>();
 		
@@ -22,10 +23,10 @@ public class LifeTime : MonoBehaviour {
 	
 	void Update () {
 		
-		// txt is set once in Start and never updated, so after the first change the text is
-		// reassigned every frame.
+		// The text is written only when the time changes.
 		if(txt != OideGlobal.staminaTime)
 		{
+		txt = OideGlobal.staminaTime;
 		staminaText.text = OideGlobal.staminaTime;
 		}
 		

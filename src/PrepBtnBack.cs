@@ -29,8 +29,7 @@ public class PrepBtnBack : MonoBehaviour
 	}
 	private void Update ()
 	{
-		// wait is never counted down in this class, so this reset only runs once something else
-		// makes it negative.
+		wait -= Time.deltaTime;
 		if (wait < 0f && spNo == 1) {
 			spNo = 0;
 			sr.sprite = sp [spNo];

@@ -222,7 +222,7 @@ public class PuzzleSystem : MonoBehaviour
 		// at least once.
 		while (checkResult != 0 || deleteFlag) {
 			checkResult = AllTileCompareCheck ();
-			if (checkResult > 0) {
+			if (checkResult > 0 || deleteFlag) {
 				InitCheckDeleteAndSpawn ();
 			}
 			TileCheckReset ();
@@ -1049,7 +1049,7 @@ public class PuzzleSystem : MonoBehaviour
 		
 		while (checkResult != 0 || deleteFlag) {
 			checkResult = AllTileCompareCheck ();
-			if (checkResult > 0) {
+			if (checkResult > 0 || deleteFlag) {
 				InitCheckDeleteAndSpawn ();
 			}
 			TileCheckReset ();

@@ -166,6 +166,20 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void AnOpeningBoardWithNoGroupOfThreeIsDealtAgain ()
+	{
+		Host h = Battle();
+		h.output.Clear();
+		// this seed deals a first board with no three alike side by side
+		UnityEngine.Random.InitState(807);
+		ps.Init();
+		Assert.Contains("２マス以下の繋がりしかありません", h.output.ToString());
+		Assert.Equal(0, Groups());
+		Until(() => !pp.isFallingTile);
+		Assert.True(pp.isPuzzlePlaying);
+	}
+
+	[Fact]
 	public void TilesTurnedUpAboveAClearChainOn ()
 	{
 		Host h = Battle();

@@ -84,6 +84,9 @@ public class HomeTests
 	{
 		// Character 1 at level 5 releases character 2.
 		Host host = Home(u => { u.exp[1] = 400; u.voices[1, 1] = 1; u.albums[1] = 1; });
+		Assert.Equal("5", Text("CCLevel"));
+		Assert.Equal("1/5", Text("CCVoice"));
+		Assert.Equal("1/2", Text("CCAlbum"));
 		Tap(host, "homeBtnCC1");
 		Assert.Equal(2, OideGlobal.mode);
 		Tap(host, "PrepBtnBack");
@@ -187,6 +190,19 @@ public class HomeTests
 	}
 
 	[Fact]
+	public void AStartTheServerRefusesStaysAtItemSelect ()
+	{
+		Host host = Home(u => u.isFirst = 0);
+		Tap(host, "HomeBtnPlay");
+		host.server.users[0].stamina = 0;
+		string s = Tap(host, "HomeBtnPlay", 3);
+		Assert.StartsWith("scene Home", s);
+		Assert.Equal(1, OideGlobal.mode);
+		Assert.False(FadeSceneChanger.Instance.isFade);
+		Assert.True(OideGlobal.canPress);
+	}
+
+	[Fact]
 	public void Ranking ()
 	{
 		Home(u => {
@@ -278,8 +294,11 @@ public class HomeTests
 		Tap(host, "CommonBtnSetting", 3);
 		Assert.StartsWith("scene Option", host.Show());
 		host.Command("click OptionBackBtn");
-		host.Command("wait 2");
+		host.Command("wait 0.3");
 		Assert.StartsWith("scene Home", host.Show());
+		// pressed while Home still fades in
+		Tap(host, "CommonBtnSetting", 3);
+		Assert.StartsWith("scene Option", host.Show());
 	}
 
 	[Fact]

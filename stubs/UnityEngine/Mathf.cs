@@ -9,5 +9,6 @@ namespace UnityEngine
 		public static int CeilToInt (float f) { return (int)Math.Ceiling (f); }
 		// Halves go to the even number, as in the engine.
 		public static int RoundToInt (float f) { return (int)Math.Round (f); }
+		public static int Max (int a, int b) { return Math.Max (a, b); }
 	}
 }
