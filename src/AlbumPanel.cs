@@ -6,7 +6,7 @@ public class AlbumPanel : MonoBehaviour {
 	void Start () {
 		GoogleAnalyticsManager.SendLogScreenName("Album");
 
-		AudioManager.Instance.PlayBGM((int)EnumData.BGM.album, true);
+		AudioManager.Instance.PlayBGM(EnumData.BGM.album, true);
 
 		gameObject.transform.position = Camera.main.GetComponent<Camera> ().ScreenToWorldPoint (new Vector3 (0, OideGlobal.yPos, 1.0f));
 		

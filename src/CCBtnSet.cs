@@ -118,7 +118,7 @@ public class CCBtnSet : MonoBehaviour {
 			param.chara_id 			= OideGlobal.charaIdTmp.ToString();
 			// The response arrives through the method named "OnComplete" on this object, so
 			// renaming that method breaks the callback.
-			SingletonBase<APIConnectManager>.Instance.Send("/api/users/setchara", param, this.gameObject, "OnComplete");
+			SingletonBase<APIConnectManager>.Instance.Send(APINameData.SET_CHARA, param, this.gameObject, "OnComplete");
 
 		}
 	}
@@ -149,7 +149,7 @@ public class CCBtnSet : MonoBehaviour {
 			GlobalParams.Instance.mainCharacterID 	= OideGlobal.charaIdTmp;
 
 			AudioManager.Instance.StopVoice();
-			AudioManager.Instance.PlayVoice((int)EnumData.Voice.hello);
+			AudioManager.Instance.PlayVoice(EnumData.Voice.hello);
 			
 			cn.ChangeSprite();			
 			hbcc.ChangeDefSprite();

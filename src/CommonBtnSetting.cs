@@ -44,7 +44,7 @@ public class CommonBtnSetting : MonoBehaviour {
 	private void OnMouseUpAsButton () {
 		if(OideGlobal.canPress && !OideGlobal.isShowDialog){
             // The voice and SE start before the Option scene is requested.
-            AudioManager.Instance.PlayVoice(28, 0);
+            AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.moveOptionScene, 0);
             AudioManager.Instance.PlaySE(EnumData.SE.kettei);
 			OideGlobal.canPress = false;
 			// 0.5 here, longer than the 0.3 of the gacha button.

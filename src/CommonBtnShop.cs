@@ -38,7 +38,7 @@ public class CommonBtnShop : MonoBehaviour {
 	// 画面押下
 	private void OnMouseUpAsButton () {
 		if(OideGlobal.canPress && !OideGlobal.isShowDialog){
-            AudioManager.Instance.PlayVoice(29, 0);
+            AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.movePurchaseScene, 0);
             AudioManager.Instance.PlaySE(EnumData.SE.kettei);
 			OideGlobal.canPress = false;
 			OideGlobal.canPressWait = 0.5f;

@@ -26,7 +26,7 @@ public class GachaBackToHome : MonoBehaviour {
 			wait = 0.5f;
 
 			SendParam param = new SendParam();
-			SingletonBase<APIConnectManager>.Instance.Send("/api/home/", param, this.gameObject, "OnComplete", false);
+			SingletonBase<APIConnectManager>.Instance.Send(APINameData.HOME, param, this.gameObject, "OnComplete", false);
 		}
 	}
 

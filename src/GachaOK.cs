@@ -42,7 +42,7 @@ public class GachaOK : MonoBehaviour {
 				if(GachaDialogCon.dialogNo == 0)sp.count = "10";
 				else sp.count = "1";
 				isConnecting = true;
-				SingletonBase<APIConnectManager>.Instance.Send("/api/gacha", sp, this.gameObject, "PictureLoad", false);
+				SingletonBase<APIConnectManager>.Instance.Send(APINameData.GACHA, sp, this.gameObject, "PictureLoad", false);
 			}
 		}
 	}

@@ -70,7 +70,7 @@ public class HomeBtnAlbum : MonoBehaviour {
 			// The fade and album request start together; the scene loads only when the reply
 			// arrives, even if empty.
 			FadeSceneChanger.Instance.FadeOutStart();
-			SingletonBase<APIConnectManager>.Instance.Send("/api/album", param, this.gameObject, "OnComplete", false);
+			SingletonBase<APIConnectManager>.Instance.Send(APINameData.ALBUM, param, this.gameObject, "OnComplete", false);
 		}
 	}
 

@@ -127,7 +127,7 @@ public class HomeBtnCC : MonoBehaviour
 		if(OideGlobal.canPressWait < 0) {
 
 			// キャラボイス
-			AudioManager.Instance.PlayVoice(25);
+			AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.moveCharaSelectScene);
 
 			wait = 0.5f;
 			spNo = defSpNo + 1;

@@ -167,12 +167,12 @@ public class HomeBtnPlay : MonoBehaviour
 					param.item6 = GlobalParams.Instance.useItem_fever.ToString();
 					param.chara_id = OideGlobal.chara_id.ToString ();
 					AudioManager.Instance.StopBGM(1);
-					AudioManager.Instance.PlayVoice(9);
+					AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.pushPuzzlePlay);
 
 					FadeSceneChanger.Instance.FadeOutStart();
 					// The reply comes back through OnComplete on this object, after the fade has
 					// already started.
-					SingletonBase<APIConnectManager>.Instance.Send("/api/battlestart",param, gameObject, "OnComplete", false);
+					SingletonBase<APIConnectManager>.Instance.Send(APINameData.PUZZLE_START,param, gameObject, "OnComplete", false);
 				}
 			}else
 			{
@@ -211,7 +211,7 @@ public class HomeBtnPlay : MonoBehaviour
 			if(error != 0)
 			{
 				FadeSceneChanger.Instance.FadeInStart();
-				AudioManager.Instance.PlayBGM(2, true);
+				AudioManager.Instance.PlayBGM(EnumData.BGM.home, true);
 			}
 		}
 	}

@@ -79,7 +79,7 @@ public class HomeBtnVoice : MonoBehaviour
 		// send another request.
 		if(OideGlobal.canPress && !OideGlobal.isShowDialog) {
 
-			AudioManager.Instance.PlayVoice(26);
+			AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.moveVoiceScene);
 
 			spNo = 1;
 			sr.sprite = sp[spNo];
@@ -94,7 +94,7 @@ public class HomeBtnVoice : MonoBehaviour
 
 			FadeSceneChanger.Instance.FadeOutStart();
 			// The reply arrives through OnComplete on this object.
-			SingletonBase<APIConnectManager>.Instance.Send("/api/voice",param, gameObject, "OnComplete", false);
+			SingletonBase<APIConnectManager>.Instance.Send(APINameData.VOICE,param, gameObject, "OnComplete", false);
 		}
 	}
 

@@ -25,7 +25,7 @@ public class HomeMain : MonoBehaviour
 	
 	void Start ()
     {
-		AudioManager.Instance.PlayBGM(2, true);
+		AudioManager.Instance.PlayBGM(EnumData.BGM.home, true);
 		
 		black_bg.SetActive(false);
 		loginBonus.SetActive(false);
@@ -96,7 +96,7 @@ public class HomeMain : MonoBehaviour
         var status = new SendParam();
 
         // OnComplete is passed by name as a string, so renaming that method must be matched here.
-        SingletonBase<APIConnectManager>.Instance.Send("/api/present", status, this.gameObject, "OnComplete", false);
+        SingletonBase<APIConnectManager>.Instance.Send(APINameData.PRESENT, status, this.gameObject, "OnComplete", false);
 
     }
 	
@@ -156,7 +156,7 @@ public class HomeMain : MonoBehaviour
 				GiftTitleText.text = present.comment;
             	presentText.text = present.name;
 			}else if (getPresentParam.presents[presentCount].type == "login"){
-				AudioManager.Instance.PlayVoice(3, 0);
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.loginBonus, 0);
 				
 				//ログインボーナス情報表示
 				loginBonus.SetActive(true);

@@ -59,7 +59,7 @@ public class LifeHealDialog : MonoBehaviour
             }
 
             //回復アイテム購入
-            SingletonBase<APIConnectManager>.Instance.Send("/api/recover", status, this.gameObject, "OnComplete", false);
+            SingletonBase<APIConnectManager>.Instance.Send(APINameData.RECOVER, status, this.gameObject, "OnComplete", false);
         }
     }
 
@@ -80,7 +80,7 @@ public class LifeHealDialog : MonoBehaviour
     /// </summary>
     private void OnComplete(string json) {
         if (!string.IsNullOrEmpty(json) && JsonUtility.FromJson<GetCharaParam>(json).error == 0) {
-            SingletonBase<APIConnectManager>.Instance.Send("/api/home/", new SendParam(), this.gameObject, "OnHomeComplete", false);
+            SingletonBase<APIConnectManager>.Instance.Send(APINameData.HOME, new SendParam(), this.gameObject, "OnHomeComplete", false);
             return;
         }
         this.isConnect = false;

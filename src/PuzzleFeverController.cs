@@ -142,13 +142,13 @@ public class PuzzleFeverController : MonoBehaviour
         feverEffect.FeverEffectStart();             // フィーバーのエフェクト始動
         feverBlack.enabled = true;                  // 背景真っ黒
 
-        AudioManager.Instance.PlayBGM(3, false);    // フィーバー中の音楽再生
+        AudioManager.Instance.PlayBGM(EnumData.BGM.fever, false);    // フィーバー中の音楽再生
 
         // フィーバー音声出力 //
         if(Random.Range(0, 2) == 0){
-            AudioManager.Instance.PlayVoice(17, GlobalParams.Instance.mainCharacterID);
+            AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.feverStart, GlobalParams.Instance.mainCharacterID);
         }else{
-            AudioManager.Instance.PlayVoice(16, GlobalParams.Instance.mainCharacterID);
+            AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.feverMax, GlobalParams.Instance.mainCharacterID);
         }
 
         // Params操作
@@ -166,7 +166,7 @@ public class PuzzleFeverController : MonoBehaviour
     void FeverTimeEnd(){
         panelAreaBG.sprite = normalPanleArea;           // 通常のパネルエリアBGに
         feverEffect.FeverEffectStop();                  // エフェクト終了
-        AudioManager.Instance.PlayBGM(0, false);        // 冒頭BGM再生
+        AudioManager.Instance.PlayBGM(EnumData.BGM.game, false);        // 冒頭BGM再生
 
         // Params操作
         PuzzleParams.Instance.isFeverTime = false;

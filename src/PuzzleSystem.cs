@@ -29,12 +29,12 @@ public class PuzzleSystem : MonoBehaviour
 	/// Per cell, 0 means keep and a positive value is the 1-based clear step the cell belongs to.
 	/// Cells sharing a value are removed together in that step of a chain.
 	/// </summary>
-	private int[,] deleteTable = new int[5, 5];
+	private int[,] deleteTable = new int[PuzzleParams.HORIZONTAL_TILE_NUM, PuzzleParams.VERTICAL_TILE_NUM];
 	/// <summary>
 	/// Per column, the dog-fight effect id taken from a cleared tile; 0 means none recorded yet for
 	/// this pass.
 	/// </summary>
-	private int[] callDogFightEffectNumber = new int[5];
+	private int[] callDogFightEffectNumber = new int[PuzzleParams.HORIZONTAL_TILE_NUM];
 
 	private GameObject callDogFightEffect;
 
@@ -101,7 +101,7 @@ public class PuzzleSystem : MonoBehaviour
 
 	public void PuzzleStart()
 	{
-		AudioManager.Instance.PlayBGM (0, true);
+		AudioManager.Instance.PlayBGM (EnumData.BGM.game, true);
 		UseCharaIdSetting ();
 		
 		Init ();
@@ -144,7 +144,7 @@ public class PuzzleSystem : MonoBehaviour
 	public void PuzzleEnd ()
 	{
 		AudioManager.Instance.StopBGM (2f);
-		AudioManager.Instance.PlayVoice (18, GlobalParams.Instance.mainCharacterID);
+		AudioManager.Instance.PlayVoice ((int)EnumData.Voice_Main.gameEnd, GlobalParams.Instance.mainCharacterID);
 		AudioManager.Instance.PlaySE (EnumData.SE.end);
 		
 		PuzzleParams.Instance.isPuzzlePlaying = false;
@@ -163,7 +163,7 @@ public class PuzzleSystem : MonoBehaviour
 		param.chara_id = GlobalParams.Instance.mainCharacterID.ToString();
 		param.battle_id = GlobalParams.Instance.battle_id.ToString();
 
-		APIConnectManager.Instance.Send("/api/battleresult/", param, gameObject, "OnComplete", false);
+		APIConnectManager.Instance.Send(APINameData.PUZZLE_RESULT, param, gameObject, "OnComplete", false);
 	}
 
 	/// <summary>
@@ -194,15 +194,15 @@ public class PuzzleSystem : MonoBehaviour
 	public void Init()
 	{
 		if (tileSet != null) {
-			for (int i = 0; i < 5; i++) {
-				for (int j = 0; j < 5; j++) {
+			for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+				for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 					deleteTable [i, j] = 1;
 				}
 			}
 			DeleteTile (-1);
 
-			for (int i = 0; i < 5; i++) {
-				for (int j = 0; j < 5; j++) {
+			for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+				for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 					deleteTable [i, j] = 0;
 				}
 			}
@@ -370,7 +370,7 @@ public class PuzzleSystem : MonoBehaviour
 		deleteCheckNumber = BombUseCheck (deleteCheckNumber);
 
 		if (deleteCheckNumber > 0) {
-			for (int i = 0; i < 5; i++) {
+			for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
 				callDogFightEffectNumber [i] = 0;
 			}
 			
@@ -417,8 +417,8 @@ public class PuzzleSystem : MonoBehaviour
 			// In each column with a cleared cell, unmatched tiles at or above that cell are turned
 			// to the matching direction, each adding a turn-up and 100 score. A column with
 			// several cleared cells is scanned again from each one.
-			for (int i = 0; i < 5; i++) {
-				for (int j = 0; j < 5; j++) {
+			for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+				for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 					if (deleteTable [i, j] > 0) {
 						for (int k = j; k >= 0; k--) {
 							if (tileSet [i, k] != null) {
@@ -530,11 +530,11 @@ public class PuzzleSystem : MonoBehaviour
 	void ChainVoice ()
 	{
 		if (PuzzleParams.Instance.bombUseVoice == 1) {
-			AudioManager.Instance.PlayVoice(31, GlobalParams.Instance.mainCharacterID);
+			AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.bombA, GlobalParams.Instance.mainCharacterID);
 
 			return;
 		} else if (PuzzleParams.Instance.bombUseVoice == 2) {
-			AudioManager.Instance.PlayVoice(32, GlobalParams.Instance.mainCharacterID);
+			AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.bombB, GlobalParams.Instance.mainCharacterID);
 
 			return;
 		} else {
@@ -544,22 +544,22 @@ public class PuzzleSystem : MonoBehaviour
 			
 			switch (chainIndex) {
 			case 1:
-				AudioManager.Instance.PlayVoice(10, GlobalParams.Instance.mainCharacterID);
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.chain_1, GlobalParams.Instance.mainCharacterID);
 				break;
 			case 2:
-				AudioManager.Instance.PlayVoice(11, GlobalParams.Instance.mainCharacterID);
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.chain_2, GlobalParams.Instance.mainCharacterID);
 				break;
 			case 3:
-				AudioManager.Instance.PlayVoice(12, GlobalParams.Instance.mainCharacterID);
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.chain_3, GlobalParams.Instance.mainCharacterID);
 				break;
 			case 4:
-				AudioManager.Instance.PlayVoice(13, GlobalParams.Instance.mainCharacterID);
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.chain_4, GlobalParams.Instance.mainCharacterID);
 				break;
 			case 5:
-				AudioManager.Instance.PlayVoice(14, GlobalParams.Instance.mainCharacterID);
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.chain_5, GlobalParams.Instance.mainCharacterID);
 				break;
 			default:
-				AudioManager.Instance.PlayVoice(15, GlobalParams.Instance.mainCharacterID);
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.chain_6, GlobalParams.Instance.mainCharacterID);
 				break;
 			}
 		}
@@ -574,8 +574,8 @@ public class PuzzleSystem : MonoBehaviour
 		if (puzzleFeverController.FeverStartCheck ()) {
 			feverCountDoubleAddFlag = false;
 
-			for (int i = 0; i < 5; i++) {
-				for (int j = 0; j < 5; j++) {
+			for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+				for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 					if (tileSet [i, j] != null) {
 						Tile rotateDirCheckTile = tileSet [i, j].GetComponent<Tile> ();
 						if (!rotateDirCheckTile.IsMatchingDirection ()) {
@@ -614,8 +614,8 @@ public class PuzzleSystem : MonoBehaviour
 	/// </summary>
 	bool RotateWaitCheck ()
 	{
-		for (int i = 0; i < 5; i++) {
-			for (int j = 0; j < 5; j++) {
+		for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+			for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 				Tile rotateCheckTile = tileSet[i, j].GetComponent<Tile>();
 				if (rotateCheckTile != null) {
 					if (rotateCheckTile.IsRotateCheck ()) {
@@ -633,8 +633,8 @@ public class PuzzleSystem : MonoBehaviour
 	/// </summary>
 	bool FallingWaitCheck ()
 	{
-		for (int i = 0; i < 5; i++) {
-			for (int j = 0; j < 5; j++) {
+		for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+			for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 				Tile fallingCheckTile = tileSet[i, j].GetComponent<Tile>();
 				if (fallingCheckTile != null) {
 					if (fallingCheckTile.IsFallingCheck ()) {
@@ -656,8 +656,8 @@ public class PuzzleSystem : MonoBehaviour
 	{
 		int checkNumber = delCheckNumber;
 
-		for (int i = 0; i < 5; i++) {
-			for (int j = 0; j < 5; j++) {
+		for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+			for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 				Tile bombCheckTile = tileSet [i, j].GetComponent<Tile> ();
 				
 				if (bombCheckTile.tileType != TileType.Normal && bombCheckTile.IsMatchingDirection()) {
@@ -686,8 +686,8 @@ public class PuzzleSystem : MonoBehaviour
 		Tile deleteSettingCheck;
 
 		if (bombTileCheck.tileType == TileType.Bomb_A) {
-			for (int i = 0; i < 5; i++) {
-				for (int j = 0; j < 5; j++) {
+			for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+				for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 					if (i == bombX || j == bombY) {
 						deleteSettingCheck = tileSet [i, j].GetComponent<Tile> ();
 						if (deleteTable [i, j] <= 0) {
@@ -711,8 +711,8 @@ public class PuzzleSystem : MonoBehaviour
 			Sprite targetSprite = bombTileCheck.myTileSR.sprite;
 			Sprite compareSprite;
 
-			for (int i = 0; i < 5; i++) {
-				for (int j = 0; j < 5; j++) {
+			for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+				for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 					deleteSettingCheck = tileSet [i, j].GetComponent<Tile> ();
 					if (deleteTable [i, j] <= 0) {
 						compareSprite = deleteSettingCheck.myTileSR.sprite;
@@ -745,8 +745,8 @@ public class PuzzleSystem : MonoBehaviour
 		int checkResult = 0;
 		int checkNumber = 0;
 
-		for (int i = 0; i < 5; i++) {
-			for (int j = 0; j < 5; j++) {
+		for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+			for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 				if (tileSet [i, j] != null) {
 					checkTile = tileSet [i, j].GetComponent<Tile> ();
 					if (!checkTile.isChecked) {
@@ -783,8 +783,8 @@ public class PuzzleSystem : MonoBehaviour
 		int checkResult = 0;
 		int checkNumber = 0;
 
-		for (int i = 0; i < 5; i++) {
-			for (int j = 0; j < 5; j++) {
+		for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+			for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 				if (tileSet [i, j] != null) {
 					checkTile = tileSet [i, j].GetComponent<Tile> ();
 					if (!checkTile.isChecked) {
@@ -867,7 +867,7 @@ public class PuzzleSystem : MonoBehaviour
 				connectNum += TileCompareCheck (compareTile.gameObject, checkNumber, staleMateCheck);
 			}
 		}
-		if (tilePosX < 4 && tileSet [tilePosX + 1, tilePosY] != null) {
+		if (tilePosX < PuzzleParams.HORIZONTAL_TILE_NUM - 1 && tileSet [tilePosX + 1, tilePosY] != null) {
 			compareTile = tileSet [tilePosX + 1, tilePosY].GetComponent<Tile> ();
 			compareSp = compareTile.myCharaSR.sprite;
 			
@@ -883,7 +883,7 @@ public class PuzzleSystem : MonoBehaviour
 				connectNum += TileCompareCheck (compareTile.gameObject, checkNumber, staleMateCheck);
 			}
 		}		
-		if (tilePosY < 4 && tileSet[tilePosX, tilePosY+1] != null) {
+		if (tilePosY < PuzzleParams.VERTICAL_TILE_NUM - 1 && tileSet[tilePosX, tilePosY+1] != null) {
 			compareTile = tileSet [tilePosX, tilePosY + 1].GetComponent<Tile> ();
 			compareSp = compareTile.myCharaSR.sprite;
 			
@@ -902,18 +902,18 @@ public class PuzzleSystem : MonoBehaviour
 	/// </summary>
 	void InitTileSetting ()
 	{
-		GameObject[,] tileArray = new GameObject[5, 5];
+		GameObject[,] tileArray = new GameObject[PuzzleParams.HORIZONTAL_TILE_NUM, PuzzleParams.VERTICAL_TILE_NUM];
 
-		for (int i = 0; i < 5; i++) {
-			for (int j = 0; j < 5; j++) {
+		for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+			for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 				tileArray [i, j] = Instantiate (tilePrefab, Vector3.back, Quaternion.Euler (Vector3.zero)) as GameObject;
-				tileArray [i, j].transform.position = new Vector3 ((-2f + 1f * i), 1.85f + -1f * j + -7, 	-1f);
+				tileArray [i, j].transform.position = new Vector3 ((PuzzleParams.FIRST_TILE_POS_X + 1f * i), PuzzleParams.FIRST_TILE_POS_Y + -1f * j + PuzzleParams.FIRST_TILE_POS_Y_INIT_DIFFERENCE, 	-1f);
 				tileArray [i, j].name = "Tile_" + i + "_" + j;
 
 				tileArray [i, j].GetComponent<Tile> ().SetHomingTarget (PuzzleParams.Instance.homingTargetObject);
 				tileArray [i, j].GetComponent<Tile> ().TileResetUp ();
 				tileArray [i, j].GetComponent<Tile> ().SetTilePosInfo (i, j);
-				tileArray [i, j].GetComponent<Tile> ().SetFallPos (new Vector3 ((-2f + 1f * i), 1.85f + -1f * j, 	-1f));
+				tileArray [i, j].GetComponent<Tile> ().SetFallPos (new Vector3 ((PuzzleParams.FIRST_TILE_POS_X + 1f * i), PuzzleParams.FIRST_TILE_POS_Y + -1f * j, 	-1f));
 				tileArray [i, j].GetComponent<Tile> ().SetDeleteEffect (PuzzleUsingResources.Instance.tileDeletePrefab);
 				
 				int randomCharaIndex = Random.Range (0, 3);
@@ -953,25 +953,25 @@ public class PuzzleSystem : MonoBehaviour
 	/// </summary>
 	void InitCheckDeleteAndSpawn ()
 	{
-		for (int i = 0; i < 5; i++) {
-			for (int j = 0; j < 5; j++) {
+		for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+			for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 				if (deleteTable [i, j] > 0) {
 					Destroy (tileSet [i, j]);
 				}
 			}
 		}
 
-		for (int i = 0; i < 5; i++) {
-			for (int j = 0; j < 5; j++) {
+		for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+			for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 				if (deleteTable [i, j] > 0) {
 					tileSet [i, j] = null;
 				}
 			}
 		}
 
-		for(int i=0;i<5;i++)
+		for(int i=0;i<PuzzleParams.HORIZONTAL_TILE_NUM;i++)
 		{
-			for(int j=0;j<5;j++)
+			for(int j=0;j<PuzzleParams.VERTICAL_TILE_NUM;j++)
 			{
 				if(tileSet[i,j] == null)
 				{
@@ -980,13 +980,13 @@ public class PuzzleSystem : MonoBehaviour
 
 				tileSet[i,j].GetComponent<Tile>().isChecked = false;
 
-				tileSet[i,j].transform.position = new Vector3 ((-2f + 1f*i), 1.85f + -1f*j+ -7, -1f);
+				tileSet[i,j].transform.position = new Vector3 ((PuzzleParams.FIRST_TILE_POS_X + 1f*i), PuzzleParams.FIRST_TILE_POS_Y + -1f*j+ PuzzleParams.FIRST_TILE_POS_Y_INIT_DIFFERENCE, -1f);
 				tileSet[i,j].name = "Tile_" + i + "_" + j;
 
 				tileSet[i,j].GetComponent<Tile>().SetHomingTarget(PuzzleParams.Instance.homingTargetObject);
 				tileSet[i,j].GetComponent<Tile>().TileResetUp();
 				tileSet[i,j].GetComponent<Tile>().SetTilePosInfo(i, j);
-				tileSet[i,j].GetComponent<Tile>().SetFallPos(new Vector3((-2f+1f*i), 1.85f + -1f*j,-1f));
+				tileSet[i,j].GetComponent<Tile>().SetFallPos(new Vector3((PuzzleParams.FIRST_TILE_POS_X+1f*i), PuzzleParams.FIRST_TILE_POS_Y + -1f*j,-1f));
 				tileSet[i,j].GetComponent<Tile>().SetDeleteEffect(PuzzleUsingResources.Instance.tileDeletePrefab);
 				
 				int randomCharaIndex = Random.Range (0, 3);
@@ -1025,8 +1025,8 @@ public class PuzzleSystem : MonoBehaviour
 	{
 		PuzzleParams.Instance.isFallingTile = true;
 
-		for (int i = 0; i < 5; i++) {
-			for (int j = 0; j < 5; j++) {
+		for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+			for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 				tileSet [i, j].GetComponent<Tile>().ResetFallStart (false);
 				deleteTable [i, j] = 1;
 			}
@@ -1072,8 +1072,8 @@ public class PuzzleSystem : MonoBehaviour
 	int DeleteTargetNum()
 	{
 		int deleteTargetNum = 0;
-		for (int i = 0; i < 5; i++) {
-			for (int j = 0; j < 5; j++) {
+		for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+			for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 				if (deleteTable [i, j] > 0) {
 					deleteTargetNum++;
 				}
@@ -1094,8 +1094,8 @@ public class PuzzleSystem : MonoBehaviour
 		int deleteTileNum = 0;
 
 		if (deleteNumber < 0) {
-			for (int i = 0; i < 5; i++) {
-				for (int j = 0; j < 5; j++) {
+			for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+				for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 					if (deleteTable [i, j] > 0) {
 						if (tileSet [i, j] != null) {
 							callDogFightEffectNumber [i] = tileSet [i, j].GetComponent<Tile> ().myDogFightEffectNumber;
@@ -1106,8 +1106,8 @@ public class PuzzleSystem : MonoBehaviour
 				}
 			}
 			// Cells are set to null in a second loop, after all Destroy calls have been made.
-			for (int i = 0; i < 5; i++) {
-				for (int j = 0; j < 5; j++) {
+			for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+				for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 					if (deleteTable [i, j] > 0) {
 						PuzzleParams.Instance.oneChaninTotalDeleteCount++;
 						deleteTileNum++;
@@ -1117,10 +1117,10 @@ public class PuzzleSystem : MonoBehaviour
 				}
 			}
 		} else {
-			for (int i = 0; i < 5; i++) {
+			for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
 				bool homingStart = true;
 				
-				for (int j = 0; j < 5; j++) {
+				for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 					if (deleteTable [i, j] == deleteNumber) {
 						tileSet [i, j].GetComponent<Tile> ().SpawnDeleteEffect ();
 						tileSet [i, j].GetComponent<Tile> ().HomingStart (homingStart);
@@ -1136,8 +1136,8 @@ public class PuzzleSystem : MonoBehaviour
 				}
 			}
 
-			for (int i = 0; i < 5; i++) {
-				for (int j = 0; j < 5; j++) {
+			for (int i = 0; i < PuzzleParams.HORIZONTAL_TILE_NUM; i++) {
+				for (int j = 0; j < PuzzleParams.VERTICAL_TILE_NUM; j++) {
 					if (deleteTable [i, j] == deleteNumber) {
 						PuzzleParams.Instance.oneChaninTotalDeleteCount++;
 						deleteTileNum++;
@@ -1182,14 +1182,14 @@ public class PuzzleSystem : MonoBehaviour
 	/// </summary>
 	void FallTileSetting()
 	{
-		for(int i=0;i<5;i++)
+		for(int i=0;i<PuzzleParams.HORIZONTAL_TILE_NUM;i++)
 		{
-			for(int j=1;j<5;j++)
+			for(int j=1;j<PuzzleParams.VERTICAL_TILE_NUM;j++)
 			{
 				if(tileSet[i, j-1] == null && tileSet[i, j] != null)
 				{
 					GameObject tempTile = tileSet[i, j].gameObject;
-					tempTile.GetComponent<Tile>().SetFallPos(new Vector3((-2f+1f*i), 1.85f + -1f*(j-1),-1f));
+					tempTile.GetComponent<Tile>().SetFallPos(new Vector3((PuzzleParams.FIRST_TILE_POS_X+1f*i), PuzzleParams.FIRST_TILE_POS_Y + -1f*(j-1),-1f));
 					tempTile.name = "Tile_" + i + "_" + (j-1);
 					
 					tileSet[i,j-1] = tempTile;
@@ -1270,12 +1270,12 @@ public class PuzzleSystem : MonoBehaviour
 			}
 		}
 
-		for(int i=0;i<5;i++)
+		for(int i=0;i<PuzzleParams.HORIZONTAL_TILE_NUM;i++)
 		{
 			int spawnOffset=0;
 			int randomCharaIndex = 0;
 			
-			for(int j=0;j<5;j++)
+			for(int j=0;j<PuzzleParams.VERTICAL_TILE_NUM;j++)
 			{
 				if(tileSet[i, j] == null)
 				{
@@ -1283,9 +1283,9 @@ public class PuzzleSystem : MonoBehaviour
 
 					// New tiles stack below the board at -3.15 minus one unit per tile already
 					// spawned in the column, so they arrive in order.
-					Vector3 spawnPos = new Vector3( (-2f + 1f*i), -3.15f + -1f*(spawnOffset), 0f);
+					Vector3 spawnPos = new Vector3( (PuzzleParams.FIRST_TILE_POS_X + 1f*i), -3.15f + -1f*(spawnOffset), 0f);
 					tileSet[i,j] = Instantiate(tilePrefab, spawnPos+Vector3.back, Quaternion.Euler(Vector3.zero)) as GameObject;
-					tileSet[i,j].GetComponent<Tile>().SetFallPos(new Vector3((-2f+1f*i), 1.85f + -1f*j,-1f));
+					tileSet[i,j].GetComponent<Tile>().SetFallPos(new Vector3((PuzzleParams.FIRST_TILE_POS_X+1f*i), PuzzleParams.FIRST_TILE_POS_Y + -1f*j,-1f));
 					tileSet[i,j].GetComponent<Tile>().SetTilePosInfo(i, j);
 					tileSet[i,j].name = "Tile_" + i + "_" + j;
 					
@@ -1359,9 +1359,9 @@ public class PuzzleSystem : MonoBehaviour
 
 	void FallTileStart()
 	{
-		for(int i=0;i<5;i++)
+		for(int i=0;i<PuzzleParams.HORIZONTAL_TILE_NUM;i++)
 		{
-			for(int j=0;j<5;j++)
+			for(int j=0;j<PuzzleParams.VERTICAL_TILE_NUM;j++)
 			{
 				if(tileSet[i,j] != null){
 					tileSet[i,j].GetComponent<Tile>().TileFallStart();
@@ -1394,9 +1394,9 @@ public class PuzzleSystem : MonoBehaviour
 		PuzzleParams.Instance.oneChaninTotalDeleteCount = 0;
 		PuzzleParams.Instance.oneChaninMaxDeleteCount = 0;
 
-		for(int i=0;i<5;i++)
+		for(int i=0;i<PuzzleParams.HORIZONTAL_TILE_NUM;i++)
 		{
-			for(int j=0;j<5;j++)
+			for(int j=0;j<PuzzleParams.VERTICAL_TILE_NUM;j++)
 			{
 				if(tileSet[i,j] != null){
 					tileSet[i,j].GetComponent<Tile>().isChecked = false;

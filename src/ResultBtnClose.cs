@@ -82,7 +82,7 @@ public class ResultBtnClose : MonoBehaviour
 			AudioManager.Instance.PlaySE (EnumData.SE.kettei, false);
 			OideGlobal.canPress = false;
 			SendParam send = new SendParam ();
-			SingletonBase<APIConnectManager>.Instance.Send ("/api/home/", send, gameObject, "OnComplete", false);
+			SingletonBase<APIConnectManager>.Instance.Send (APINameData.HOME, send, gameObject, "OnComplete", false);
 		}
 	}
 	public void Show ()

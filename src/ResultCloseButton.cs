@@ -63,7 +63,7 @@ public class ResultCloseButton : MonoBehaviour {
 			FadeSceneChanger.Instance.FadeOutStart();
 			//ホーム処理開始
 			SendParam sendparam = new SendParam();
-			APIConnectManager.Instance.Send("/api/home/", sendparam, this.gameObject, "OnComplete",false);
+			APIConnectManager.Instance.Send(APINameData.HOME, sendparam, this.gameObject, "OnComplete",false);
 			
 		}
 

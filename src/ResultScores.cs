@@ -45,82 +45,82 @@ public class ResultScores : MonoBehaviour {
 
 			if(level == 5)
 			{
-				AudioManager.Instance.PlayVoice(33);//reward7
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Achieve.vAchieve_lv5);//reward7
 			}
 			else if(level == 10)
 			{
-				AudioManager.Instance.PlayVoice(34);//reward8
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Achieve.vAchieve_lv10);//reward8
 			}
 			else if(level == 20)
 			{
-				AudioManager.Instance.PlayVoice(35);//reward9
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Achieve.vAchieve_lv20);//reward9
 			}
 			else if(level == 30)
 			{
-				AudioManager.Instance.PlayVoice(36);//reward10
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Achieve.vAchieve_lv30);//reward10
 			}
 			else if(level == 40)
 			{
-				AudioManager.Instance.PlayVoice(37);//reward11
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Achieve.vAchieve_lv40);//reward11
 			}
 			else if(level == 50)
 			{
-				AudioManager.Instance.PlayVoice(38);//reward12
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Achieve.vAchieve_lv50);//reward12
 			}
 			else
 			{
 				// Any other level-up level plays the general result voice.
-				AudioManager.Instance.PlayVoice(23);//リザルトパターン
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.lvUp);//リザルトパターン
 			}
 		}
 		else
 		{
-			// Bands are half-open, lower bound included: 50000 plays clip 39, 49999 plays 46.
+			// Bands are half-open, lower bound included: 50000 plays vAchieve_p5, 49999 plays vAchieve_p0.
 			int score = GlobalParams.Instance.getTotalScore;
 			//element = Scoretype[]{0万, 5万, 10万, 30万, 50万, 100万, 200万, 300万, 500万, 700万, 1000万, 1000万over}
 			if(0 <= score && score < 50000)//0万
 			{
-				AudioManager.Instance.PlayVoice(46);//result0万スコア
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Achieve.vAchieve_p0);//result0万スコア
 			}
 			else if(50000 <= score && score < 100000)//5万
 			{
-				AudioManager.Instance.PlayVoice(39);//result5万スコア
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Achieve.vAchieve_p5);//result5万スコア
 			}
 			else if(100000 <= score && score < 300000)//10万
 			{
-				AudioManager.Instance.PlayVoice(40);//result10万スコア
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Achieve.vAchieve_p10);//result10万スコア
 			}
 			else if(300000 <= score && score < 500000)//30万
 			{
-				AudioManager.Instance.PlayVoice(20);//result30万スコア
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Achieve.vAchieve_p30);//result30万スコア
 			}
 			else if(500000 <= score && score < 1000000)//50万
 			{
-				AudioManager.Instance.PlayVoice(41);//result50万スコア
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Achieve.vAchieve_p50);//result50万スコア
 			}
 			else if(1000000 <= score && score < 2000000)//100万
 			{
-				AudioManager.Instance.PlayVoice(42);//result100万スコア
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Achieve.vAchieve_p100);//result100万スコア
 			}
 			else if(2000000 <= score && score < 3000000)//200万
 			{
-				AudioManager.Instance.PlayVoice(21);//result200万スコア
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Achieve.vAchieve_p200);//result200万スコア
 			}
 			else if(3000000 <= score && score < 5000000)//300万
 			{
-				AudioManager.Instance.PlayVoice(43);//result300万スコア
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Achieve.vAchieve_p300);//result300万スコア
 			}
 			else if(5000000 <= score && score < 7000000)//500万
 			{
-				AudioManager.Instance.PlayVoice(44);//result500万スコア
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Achieve.vAchieve_p500);//result500万スコア
 			}
 			else if(7000000 <= score && score < 10000000)//700万
 			{
-				AudioManager.Instance.PlayVoice(22);//result700万スコア
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Achieve.vAchieve_p700);//result700万スコア
 			}
 			else//1000万over
 			{
-				AudioManager.Instance.PlayVoice(45);//result1000万超スコア
+				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Achieve.vAchieve_p1000);//result1000万超スコア
 			}
 
 		}

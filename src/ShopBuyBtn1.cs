@@ -48,7 +48,7 @@ public class ShopBuyBtn1 : MonoBehaviour {
 
                         SendParam sendParm = new SendParam();
 
-                        SingletonBase<APIConnectManager>.Instance.Send("/api/home/", sendParm, gameObject, "OnComplete");
+                        SingletonBase<APIConnectManager>.Instance.Send(APINameData.HOME, sendParm, gameObject, "OnComplete");
                        
                     }
                     break;
@@ -76,7 +76,7 @@ public class ShopBuyBtn1 : MonoBehaviour {
             SingletonBase<APIConnectManager>.Instance.onHomeAPIComplete(json);
 
             OideGlobal.canPress = true;
-            AudioManager.Instance.PlayVoice(7, 0);
+            AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.purchaseComplete, 0);
         }
 
     }

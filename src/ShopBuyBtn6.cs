@@ -49,7 +49,7 @@ public class ShopBuyBtn6 : MonoBehaviour {
 
 						SendParam sendParm = new SendParam();
 
-						SingletonBase<APIConnectManager>.Instance.Send("/api/home/", sendParm, gameObject, "OnComplete");
+						SingletonBase<APIConnectManager>.Instance.Send(APINameData.HOME, sendParm, gameObject, "OnComplete");
 
 					}
 					break;
@@ -77,7 +77,7 @@ public class ShopBuyBtn6 : MonoBehaviour {
 			SingletonBase<APIConnectManager>.Instance.onHomeAPIComplete(json);
 
 			OideGlobal.canPress = true;
-			AudioManager.Instance.PlayVoice(7, 0);
+			AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.purchaseComplete, 0);
 		}
     }
 

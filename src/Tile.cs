@@ -74,7 +74,7 @@ public class Tile : MonoBehaviour
 	public void SetDirCount(int newDirCount)
 	{
 		// Wraps to 0-3, e.g. 5 becomes 1; a negative input stays negative.
-		dirCount = newDirCount % 4;
+		dirCount = newDirCount % dirCountMax;
 	}
 
 	public void SetTilePosInfo(int info_x ,int info_y)

@@ -29,12 +29,10 @@ public class URLData {
     }
     public static string GetHelpURL()
     {
-        // Returns a literal rather than HELP_ANDROID_URL, so editing the constants does not change
-        // it; the same applies to GetNoticeURL.
-        return "https://game-site.example/help/help_sp.html";
+        return HELP_ANDROID_URL;
     }
     public static string GetNoticeURL()
     {
-        return "https://game-site.example/info/infomation.html";
+        return NOTICE_ANDROID_URL;
     }
 }
