@@ -139,7 +139,6 @@ public class CCBtnSet : MonoBehaviour {
 		// open.
 		if( !string.IsNullOrEmpty( json ) ) {
 			GetCharaParam result = JsonUtility.FromJson<GetCharaParam>(json);
-			int i = int.Parse(result.error.ToString());
 			isComplete = true;
 
 			// The temporary choice becomes the saved character only here, after the server

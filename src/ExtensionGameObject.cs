@@ -122,8 +122,7 @@ public static class ExtensionGameObject
 		if(materials == null) return;
 		for(int i=0; i<materials.Length; i++)
 		{
-			Material m = materials[i];
-			Object.DestroyObject(m);
+			Object.DestroyObject(materials[i]);
 		}
 	}
 }

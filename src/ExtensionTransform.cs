@@ -75,7 +75,7 @@ public static class ExtensionTransform
 			Debug.LogWarning( "ExtensionTransform.InstantiateCW : prefabがnullになっています" );
 			return null;
 		}
-		var go = GameObject.Instantiate( prefab ) as GameObject;
+		var go = GameObject.Instantiate( prefab );
 		// 名前が空なら元の名前を使用する
 		if ( string.IsNullOrEmpty( name ) ) name = prefab.name;
 		go.name = name;
@@ -85,8 +85,7 @@ public static class ExtensionTransform
 	// 自身が所属するゲームオブジェクトにメッセージを送る
 	public static bool SendMessageCW( this Transform me, string methodName, object value = null )
 	{
-		bool messaged = me.gameObject.SendMessageCW( methodName, value );
-		return messaged;
+		return me.gameObject.SendMessageCW( methodName, value );
 	}
 
 	/// <summary>

@@ -4,7 +4,7 @@ public class GachaMain : MonoBehaviour {
 
 	void Start () {
 		gameObject.transform.position = Camera.main.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(OideGlobal.scW/2f, OideGlobal.yPos, 1f));
-		Vector2 p = (Vector2)(Camera.main.ViewportToWorldPoint(new Vector2(1f, 1f)));
+		Vector2 p = Camera.main.ViewportToWorldPoint(new Vector2(1f, 1f));
 		gameObject.transform.localScale = new Vector3(p.x * 200f / 640f, p.x * 200f / 640f, 1f);
 	}
 	

@@ -67,9 +67,7 @@ public class GlobalParams : MonoBehaviour
 		}
 		// Any positive item count gives the same 10%, floored. For example, getExp 255 gives 25.
 		// The bonus is returned, and getExp is left unchanged.
-		int rate = Mathf.FloorToInt(this.getExp * bonusExp);
-
-		return rate;
+		return Mathf.FloorToInt(this.getExp * bonusExp);
 	}
 
 	//********************************************
@@ -136,8 +134,7 @@ public class GlobalParams : MonoBehaviour
 
 		// For example, getScore 12345 at level 23 gives 1234.5, floored to 1234. Level and item
 		// bonuses both use getScore, so neither compounds the other.
-		int rate = Mathf.FloorToInt(this.getScore * bonusScore);
-		return rate;
+		return Mathf.FloorToInt(this.getScore * bonusScore);
 	}
 	
 	//********************************************
@@ -151,9 +148,7 @@ public class GlobalParams : MonoBehaviour
 		{
 			bonusScore = 0.1f;
 		}
-		int rate = Mathf.FloorToInt(this.getScore * bonusScore);
-		
-		return rate;
+		return Mathf.FloorToInt(this.getScore * bonusScore);
 	}
 	
 	//********************************************

@@ -18,7 +18,7 @@ public class HomeBtnAlbum : MonoBehaviour {
 		// 215 across and 777 below yPos are 640-wide layout units; 1280 wide makes them 430 and
 		// 1554 pixels.
 		gameObject.transform.position = Camera.main.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(215f * ww, OideGlobal.yPos - (777f * ww), 1f));
-		Vector2 p = (Vector2)(Camera.main.ViewportToWorldPoint(new Vector2(1f, 1f)));
+		Vector2 p = Camera.main.ViewportToWorldPoint(new Vector2(1f, 1f));
 		gameObject.transform.localScale = new Vector3(p.x * 200f / 640f, p.x * 200f / 640f, 1f);
 		sr = gameObject.GetComponent<SpriteRenderer>();
 		sr.sprite = sp[spNo];

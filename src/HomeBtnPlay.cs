@@ -86,7 +86,7 @@ public class HomeBtnPlay : MonoBehaviour
 
 					// Made the first time; later openings bring the same dialog back.
 					if (tutorialDialog == null) {
-						tutorialDialog = Instantiate (tutorialDialogPrefab) as GameObject;
+						tutorialDialog = Instantiate (tutorialDialogPrefab);
 
 						// Position and scale are reset after parenting so the dialog sits at the
 						// canvas origin at unit scale.
@@ -201,8 +201,8 @@ public class HomeBtnPlay : MonoBehaviour
 		if(!string.IsNullOrEmpty(json))
 		{
 			GetBattleStartParam param = JsonUtility.FromJson<GetBattleStartParam>(json);
-			int error = int.Parse(param.error.ToString());
-			GlobalParams.Instance.battle_id = uint.Parse(param.battle_id.ToString());
+			int error = param.error;
+			GlobalParams.Instance.battle_id = param.battle_id;
 
 			// Re-arms Update's mode-1 branch, which loads the puzzle scene once this 0.4 s
 			// cooldown lapses. A refused start fades Home back in instead.

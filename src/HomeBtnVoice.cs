@@ -114,8 +114,6 @@ public class HomeBtnVoice : MonoBehaviour
 		{
 			GetVoiceParam param = JsonUtility.FromJson<GetVoiceParam>(json);
 
-			int error = int.Parse(param.error.ToString());
-
 			// The server sends voice ids only. Comment and file name are copied from tables
 			// already held by APIConnectManager. Ids are 1-based, so id 1 reads index 0, and each
 			// id must lie between 1 and its table's count.

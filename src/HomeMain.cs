@@ -107,8 +107,6 @@ public class HomeMain : MonoBehaviour
         if (!string.IsNullOrEmpty(json)) {
             getPresentParam = JsonUtility.FromJson<GetPresentParam>(json);
 
-            int error = int.Parse(getPresentParam.error.ToString());
-
             // An empty list hides every panel and opens no notice page, because isNoticeDialog is
             // still false.
             if (getPresentParam.presents.Count > 0) {

@@ -72,7 +72,7 @@ public class Init : MonoBehaviour
         }
         else
         {
-            isFirstUser = (udid == "null" ? true : false);
+            isFirstUser = udid == "null";
             sendParam.udid = udid;
         }
 
@@ -93,8 +93,7 @@ public class Init : MonoBehaviour
         if (!string.IsNullOrEmpty(json))
         {
             GetInitParam param = JsonUtility.FromJson<GetInitParam>(json);
-            // int.Parse throws a FormatException if the field is not numeric.
-            int error = int.Parse(param.error.ToString());
+            int error = param.error;
             // The voice and album data are stored before the error check, so they are kept for
             // every response.
             APIConnectManager.Instance.chara_voice_1 = param.voice.chara1;
@@ -109,9 +108,9 @@ public class Init : MonoBehaviour
             }
             if (error == 0 || error == 2)
             {
-                GlobalData.user_id = int.Parse(param.user_id.ToString());
+                GlobalData.user_id = param.user_id;
                 msg = GlobalData.user_id + "\n" + msg;
-                GlobalData.user_cd = int.Parse(param.user_cd.ToString());
+                GlobalData.user_cd = param.user_cd;
                 GlobalData.app_key = param.app_key.ToString();
 
                 // Only a first user saves the udid returned by the server. Both branches load

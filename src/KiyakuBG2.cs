@@ -4,7 +4,6 @@ public class KiyakuBG2 : MonoBehaviour
 {
 	void Start () {
 		float sw = OideGlobal.scW / 640f;
-		float sh = OideGlobal.scH / 1136f;
 		
 		// Placed 30 width-scaled units below yPos. For example, on a 1280-wide screen sw is 2, so
 		// the offset is 60 pixels.

@@ -391,9 +391,7 @@ public class PuzzleSystem : MonoBehaviour
 
 				yield return new WaitForSeconds (0.25f);
 
-				int deleteTileNum = 0;
-
-				deleteTileNum = DeleteTile (i + 1);
+				int deleteTileNum = DeleteTile (i + 1);
 
 				AudioManager.Instance.PlaySE (EnumData.SE.flying);
 				
@@ -501,9 +499,7 @@ public class PuzzleSystem : MonoBehaviour
 			return;
 		}
 
-		int chainIndex = PuzzleParams.Instance.curCombo;
-
-		switch (chainIndex) {
+		switch (PuzzleParams.Instance.curCombo) {
 		case 1:
 			AudioManager.Instance.PlaySE (EnumData.SE.panel01);
 			break;
@@ -540,9 +536,7 @@ public class PuzzleSystem : MonoBehaviour
 		} else {
 			chainVoiceCount++;
 			
-			int chainIndex = chainVoiceCount;
-			
-			switch (chainIndex) {
+			switch (chainVoiceCount) {
 			case 1:
 				AudioManager.Instance.PlayVoice((int)EnumData.Voice_Main.chain_1, GlobalParams.Instance.mainCharacterID);
 				break;
@@ -1188,7 +1182,7 @@ public class PuzzleSystem : MonoBehaviour
 			{
 				if(tileSet[i, j-1] == null && tileSet[i, j] != null)
 				{
-					GameObject tempTile = tileSet[i, j].gameObject;
+					GameObject tempTile = tileSet[i, j];
 					tempTile.GetComponent<Tile>().SetFallPos(new Vector3((PuzzleParams.FIRST_TILE_POS_X+1f*i), PuzzleParams.FIRST_TILE_POS_Y + -1f*(j-1),-1f));
 					tempTile.name = "Tile_" + i + "_" + (j-1);
 					

@@ -81,8 +81,7 @@ public class ResultBtnClose : MonoBehaviour
 			sr.sprite = sp [spNo];
 			AudioManager.Instance.PlaySE (EnumData.SE.kettei, false);
 			OideGlobal.canPress = false;
-			SendParam send = new SendParam ();
-			SingletonBase<APIConnectManager>.Instance.Send (APINameData.HOME, send, gameObject, "OnComplete", false);
+			SingletonBase<APIConnectManager>.Instance.Send (APINameData.HOME, new SendParam (), gameObject, "OnComplete", false);
 		}
 	}
 	public void Show ()

@@ -87,7 +87,7 @@ public class ResultCloseButton : MonoBehaviour {
 	void OpenNameEntry()
 	{
 		//ネームエントリー画面に遷移する。
-		nameInputDialog = (GameObject)Instantiate(nameInputDialogPrefab);
+		nameInputDialog = Instantiate(nameInputDialogPrefab);
 		//キャンバス親ボード設定
 		nameInputDialog.transform.parent = gameObject.transform.parent.transform;
 		//位置初期化

@@ -114,7 +114,7 @@ public class Tile : MonoBehaviour
 		dirCount = 2;
 		Hashtable args = new Hashtable();
 		args.Add("time", 0.9f + Random.Range(0f,0.2f)); //再配置時
-		args.Add("z", (float)dirCount * 90f);
+		args.Add("z", dirCount * 90f);
 		args.Add("easetype", iTween.EaseType.easeOutBack );
 		iTween.RotateTo( charaSR.gameObject, args );
 
@@ -142,7 +142,7 @@ public class Tile : MonoBehaviour
 
 	public void SetFlyingLocus(GameObject flyingLocus)
 	{
-		myFlyingLocus = (GameObject) Instantiate(flyingLocus);
+		myFlyingLocus = Instantiate(flyingLocus);
 		//親設定
 		myFlyingLocus.transform.parent = myCharaSR.transform;
 		
@@ -229,7 +229,7 @@ public class Tile : MonoBehaviour
 		isRotate = true;
 		Hashtable args = new Hashtable();
 		args.Add("time", 0.25f);
-		args.Add("z", (float)dirCount * 90f);
+		args.Add("z", dirCount * 90f);
 		// iTween calls RotateComplete by message on this object, so that method name must not
 		// change.
 		args.Add("oncomplete", "RotateComplete" );
@@ -245,7 +245,7 @@ public class Tile : MonoBehaviour
 		isRotate = true;
 		Hashtable args = new Hashtable();
 		args.Add("time", 0.25f);
-		args.Add("z", (float)dirCount * 90f);
+		args.Add("z", dirCount * 90f);
 		args.Add("oncomplete", "RotateComplete" );
 		args.Add("easetype", rotateEaseType );
 		iTween.RotateTo( gameObject, args );
