@@ -99,15 +99,15 @@ public class AlbumList : MonoBehaviour {
 		// The first pass only counts this page's earned entries, so the name array can be sized
 		// exactly.
 		int 	loadCnt 	= 0;
-		int 	andCnt 		= 0;
+		int 	dataIndex 		= 0;
 		bool 	loadFlg 	= false;
 
 		for ( int i = 0; i < albumPartsList.Length; i++) {
 
-			andCnt = i + pageNo * 8;
+			dataIndex = i + pageNo * 8;
 
 
-			if(andCnt < albumData.Count && albumData[andCnt].isGet > 0) {
+			if(dataIndex < albumData.Count && albumData[dataIndex].isGet > 0) {
 				
 				loadFlg = true;
 				loadCnt++;
@@ -137,12 +137,12 @@ public class AlbumList : MonoBehaviour {
 
 		for ( int i = 0; i < albumPartsList.Length; i++) {
 			
-			andCnt = i + pageNo * 8;
+			dataIndex = i + pageNo * 8;
 			
 			
-			if(andCnt < albumData.Count && albumData[andCnt].isGet > 0) {
+			if(dataIndex < albumData.Count && albumData[dataIndex].isGet > 0) {
 
-				loadFilesName[loadCnt] = albumData[andCnt].filename;
+				loadFilesName[loadCnt] = albumData[dataIndex].filename;
 				loadCnt++;
 			}
 		}
@@ -176,11 +176,11 @@ public class AlbumList : MonoBehaviour {
 		for ( int i = 0; i < albumPartsList.Length; i++){
 			
 			AlbumParts ap		= albumPartsList[i].GetComponent<AlbumParts>();
-			int 		andCnt 	= i + pageNo * 8;
+			int 		dataIndex 	= i + pageNo * 8;
 
 			bool dataExists		= false;
 
-			if(andCnt < albumData.Count) {
+			if(dataIndex < albumData.Count) {
 				dataExists 	= true;
 			}
 
@@ -191,7 +191,7 @@ public class AlbumList : MonoBehaviour {
 				ap.partsImage.sprite 		= null;	
 				ap.partsMaskObj.SetActive(false);
 				
-				ap.partsText.text 			= albumData[andCnt].comment;
+				ap.partsText.text 			= albumData[dataIndex].comment;
 				ap.partsText.enabled 		= true;
 
 				ap.StarSetting();
@@ -208,15 +208,15 @@ public class AlbumList : MonoBehaviour {
 		for ( int i = 0; i < albumPartsList.Length; i++){
 
 			AlbumParts ap		= albumPartsList[i].GetComponent<AlbumParts>();
-			int 		andCnt 	= i + pageNo * 8;
+			int 		dataIndex 	= i + pageNo * 8;
 
 			bool dataExists		= false;
 			bool isGetImage		= false;
 
-			if(andCnt < albumData.Count) {
+			if(dataIndex < albumData.Count) {
 				dataExists 	= true;
 
-				if(albumData[andCnt].isGet > 0) {
+				if(albumData[dataIndex].isGet > 0) {
 					isGetImage	= true;
 				}
 			}
@@ -229,7 +229,7 @@ public class AlbumList : MonoBehaviour {
 
 					// The filename must be a key in spriteDict. The loader was given exactly these
 					// names.
-					ap.partsImage.sprite 		= spriteDict[ albumData[andCnt].filename];	
+					ap.partsImage.sprite 		= spriteDict[ albumData[dataIndex].filename];	
 					ap.partsMaskObj.SetActive(true);
 					
 					ap.partsMaskObj.transform.localPosition = ap.partsMaskObj.transform.localPosition;
@@ -239,7 +239,7 @@ public class AlbumList : MonoBehaviour {
 
 					// The star count comes from the entry's count. Only values 1 to 3 show any
 					// stars.
-					ap.StarSetting(albumData[andCnt].count);
+					ap.StarSetting(albumData[dataIndex].count);
 
 
 				} else {
@@ -247,7 +247,7 @@ public class AlbumList : MonoBehaviour {
 					ap.partsImage.sprite 		= null;	
 					ap.partsMaskObj.SetActive(false);
 					
-					ap.partsText.text 			= albumData[andCnt].comment;
+					ap.partsText.text 			= albumData[dataIndex].comment;
 					ap.partsText.enabled 		= true;
 
 					ap.StarSetting();

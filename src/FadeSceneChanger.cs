@@ -13,7 +13,7 @@ public class FadeSceneChanger : MonoBehaviour
 	public bool isHalfWay;
 	
 	private static FadeSceneChanger instance = null;
-	private string changeScemeName = string.Empty;
+	private string changeSceneName = string.Empty;
 	
 	private Texture2D fadeTexture;
 	private Color startColor;
@@ -36,7 +36,7 @@ public class FadeSceneChanger : MonoBehaviour
 	public void LoadScene(string sceneName, bool useFade = true)
 	{
 		//遷移先のシーンを保持
-		changeScemeName = sceneName;
+		changeSceneName = sceneName;
 		
 		//フェード使用
 		if (useFade == true)
@@ -77,7 +77,7 @@ public class FadeSceneChanger : MonoBehaviour
 		isFade = true;
 		isHalfWay = false;
 		// With no target stored, the fade-out stops at black and loads nothing.
-		changeScemeName = string.Empty;
+		changeSceneName = string.Empty;
 		FadeOut(fadeOutTime, Color.black);
 	}
 	
@@ -88,7 +88,7 @@ public class FadeSceneChanger : MonoBehaviour
 	{
 		isFade = true;
 		isHalfWay = false;
-		changeScemeName = string.Empty;
+		changeSceneName = string.Empty;
 		FadeIn(fadeInTime, Color.black);
 	}
 	
@@ -108,9 +108,9 @@ public class FadeSceneChanger : MonoBehaviour
 			Resources.UnloadUnusedAssets();
 			yield return null;
 
-			if (changeScemeName != string.Empty)
+			if (changeSceneName != string.Empty)
 			{
-				SceneManager.LoadScene(changeScemeName);
+				SceneManager.LoadScene(changeSceneName);
 			}
 			else
 			{
@@ -137,7 +137,7 @@ public class FadeSceneChanger : MonoBehaviour
 	{
 		isFade = false;
 		isHalfWay = false;
-		changeScemeName = string.Empty;
+		changeSceneName = string.Empty;
 	}
 	
 	/// <summary>
@@ -223,7 +223,7 @@ public class FadeSceneChanger : MonoBehaviour
 			FadeHalfway();
 			
 			//遷移予定シーンが登録済みなら変更
-			if (changeScemeName != string.Empty)
+			if (changeSceneName != string.Empty)
 			{
 				SceneManager.LoadScene("Blank");
 			}

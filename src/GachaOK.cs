@@ -37,12 +37,12 @@ public class GachaOK : MonoBehaviour {
 			if(GachaDialogCon.dialogNo == 1){
 				GachaDialogCon.isShowGachaDialog = false;
 			}else{
-				SendParam sp = new SendParam();
+				SendParam param = new SendParam();
 				// dialogNo 0 draws ten; dialogNo 2 draws one.
-				if(GachaDialogCon.dialogNo == 0)sp.count = "10";
-				else sp.count = "1";
+				if(GachaDialogCon.dialogNo == 0)param.count = "10";
+				else param.count = "1";
 				isConnecting = true;
-				SingletonBase<APIConnectManager>.Instance.Send(APINameData.GACHA, sp, this.gameObject, "PictureLoad", false);
+				SingletonBase<APIConnectManager>.Instance.Send(APINameData.GACHA, param, this.gameObject, "PictureLoad", false);
 			}
 		}
 	}

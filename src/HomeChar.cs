@@ -8,7 +8,7 @@ public class HomeChar : MonoBehaviour {
 	private float hh;
 	private SpriteRenderer sr;
 	/// <summary>
-	/// Character i uses sp[i-1], so ids run from 1 to 5.
+	/// Character charaId uses sp[charaId-1], so ids run from 1 to 5.
 	/// </summary>
 	public Sprite[] sp = new Sprite[5];
 	private float wait = 0.2f;
@@ -87,12 +87,12 @@ public class HomeChar : MonoBehaviour {
 		}
 	}
 
-	public void ChangeSprite(int i)
+	public void ChangeSprite(int charaId)
 	{
 		// Values of 0 or below are ignored.
-		if(i > 0)
+		if(charaId > 0)
 		{
-			sr.sprite = sp[i-1];
+			sr.sprite = sp[charaId-1];
 		}
 
 	}

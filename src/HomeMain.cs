@@ -93,10 +93,10 @@ public class HomeMain : MonoBehaviour
     }
 	
 	public void PresentCheck() {
-        var status = new SendParam();
+        var param = new SendParam();
 
         // OnComplete is passed by name as a string, so renaming that method must be matched here.
-        SingletonBase<APIConnectManager>.Instance.Send(APINameData.PRESENT, status, this.gameObject, "OnComplete", false);
+        SingletonBase<APIConnectManager>.Instance.Send(APINameData.PRESENT, param, this.gameObject, "OnComplete", false);
 
     }
 	

@@ -22,16 +22,16 @@ public class LifeHealDialog : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        int num = 0;
+        int itemCount = 0;
         // Any type other than HealItem shows the protain count.
         if (itemType == ItemType.HealItem) {
-            num = GlobalParams.Instance.staminaup;
+            itemCount = GlobalParams.Instance.staminaup;
         }else {
-            num = GlobalParams.Instance.protain;
+            itemCount = GlobalParams.Instance.protain;
         }
 
         if (itemNumText != null) {
-            itemNumText.text = "×" + num;
+            itemNumText.text = "×" + itemCount;
         }
     }
 
@@ -50,16 +50,16 @@ public class LifeHealDialog : MonoBehaviour
 
         	AudioManager.Instance.PlaySE(EnumData.SE.kettei, false);
 
-            var status = new SendParam();
+            var param = new SendParam();
 
             if (itemType == ItemType.HealItem) {
-                status.item5 = "1";
+                param.item5 = "1";
             }else {
-                status.jewel = "1";
+                param.jewel = "1";
             }
 
             //回復アイテム購入
-            SingletonBase<APIConnectManager>.Instance.Send(APINameData.RECOVER, status, this.gameObject, "OnComplete", false);
+            SingletonBase<APIConnectManager>.Instance.Send(APINameData.RECOVER, param, this.gameObject, "OnComplete", false);
         }
     }
 

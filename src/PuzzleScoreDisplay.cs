@@ -120,7 +120,7 @@ public class PuzzleScoreDisplay : MonoBehaviour {
     /// <returns>The score rate.</returns>
     private float CurrentScoreRate(){
 
-        float score = 1.0f;
+        float rate = 1.0f;
 
         int combo = PuzzleParams.Instance.curCombo;
 
@@ -128,38 +128,38 @@ public class PuzzleScoreDisplay : MonoBehaviour {
         // at 32×, and negative combos give 1×.
         switch (combo) {
         case 0:
-            score = 1.0f;
+            rate = 1.0f;
             break;
         case 1:
-            score = 1.0f;
+            rate = 1.0f;
             break;
         case 2:
-            score = 2.0f;
+            rate = 2.0f;
             break;
         case 3:
-            score = 4.0f;
+            rate = 4.0f;
             break;
 
         case 4:
-            score = 8.0f;
+            rate = 8.0f;
             break;
         case 5:
-            score = 16.0f;
+            rate = 16.0f;
             break;
 
         default:
             if (combo >= 6)
-                score = 32.0f;
+                rate = 32.0f;
             else
-                score = 1.0f;
+                rate = 1.0f;
             break;
         }
 
         /// フィーバー中ならフィーバーレートを掛け算
         if(PuzzleParams.Instance.isFeverTime)
-            score *= 3.0f;
+            rate *= 3.0f;
 
-        return score;
+        return rate;
     }
 
 }

@@ -1245,7 +1245,7 @@ public class PuzzleSystem : MonoBehaviour
 
 	void FallTileSpawn(bool isReset=false)
 	{
-		int bomb_A_Idnex = 0;
+		int bomb_A_Index = 0;
 		int bomb_B_Index = 0;
 
 		int countDeleteTile = 0;
@@ -1257,7 +1257,7 @@ public class PuzzleSystem : MonoBehaviour
 			int[] numberSet = GetRandomNonDuplicateNumbers (DeleteTargetNum (), 2);
 
 			if(PuzzleParams.Instance.bombSpawnFlag_A) {
-				bomb_A_Idnex = numberSet[0];
+				bomb_A_Index = numberSet[0];
 			}
 			if(PuzzleParams.Instance.bombSpawnFlag_B) {
 				bomb_B_Index = numberSet[1];
@@ -1285,7 +1285,7 @@ public class PuzzleSystem : MonoBehaviour
 					
 					tileSet[i,j].GetComponent<Tile>().SetDeleteEffect(PuzzleUsingResources.Instance.tileDeletePrefab);
 
-					if(countDeleteTile == bomb_A_Idnex) {
+					if(countDeleteTile == bomb_A_Index) {
 						tileSet[i,j].GetComponent<Tile>().SetTileType(TileType.Bomb_A);
 						tileSet[i,j].GetComponent<Tile>().TileSetUp(true);
 						

@@ -20,11 +20,11 @@ public class RankingContents : MonoBehaviour
 					if (n < SingletonBase<APIConnectManager>.Instance.ranking.Count) {
 						ranking [n] = GameObject.Instantiate (rankingNode);
 						ranking [n].transform.SetParent (gameObject.transform, false);
-						RectTransform rt2 = ranking [n].GetComponent<RectTransform> ();
-						rt2.localScale = new Vector3 (1f, 1f, 1f);
+						RectTransform nodeRect = ranking [n].GetComponent<RectTransform> ();
+						nodeRect.localScale = new Vector3 (1f, 1f, 1f);
 						// Row n sits 1.5 units lower per rank, centred by the half-row 0.75; index
 						// 3 (rank 4) lands at -5.25.
-						rt2.anchoredPosition = new Vector2 (0f, -1.5f * (n + 1) + 0.75f);
+						nodeRect.anchoredPosition = new Vector2 (0f, -1.5f * (n + 1) + 0.75f);
 						// The rank number goes into the name, because RankingNodeController reads
 						// it back from there.
 						ranking [n].name = "rank_" + (n + 1).ToString ();

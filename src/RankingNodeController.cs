@@ -17,17 +17,17 @@ public class RankingNodeController : MonoBehaviour
 		Text rankingscore = transform.FindChild ("RankingScore").GetComponent<Text> ();
 		int charaNo = 0;
 		Image ch = transform.FindChild ("RankingChara").GetComponent<Image> ();
-		int num = 0;
+		int rankIndex = 0;
 		try {
 			// The rank is 1-based, so rank_4 reads ranking entry 3.
-			num = int.Parse (gameObject.name.Split ('_') [1]) - 1;
-			if (SingletonBase<APIConnectManager>.Instance.ranking [num].user_name.Length > OideGlobal.maxNameLength) {
-				rankingname.text = SingletonBase<APIConnectManager>.Instance.ranking [num].user_name.Substring (0, OideGlobal.maxNameLength);
+			rankIndex = int.Parse (gameObject.name.Split ('_') [1]) - 1;
+			if (SingletonBase<APIConnectManager>.Instance.ranking [rankIndex].user_name.Length > OideGlobal.maxNameLength) {
+				rankingname.text = SingletonBase<APIConnectManager>.Instance.ranking [rankIndex].user_name.Substring (0, OideGlobal.maxNameLength);
 			} else {
-				rankingname.text = SingletonBase<APIConnectManager>.Instance.ranking [num].user_name;
+				rankingname.text = SingletonBase<APIConnectManager>.Instance.ranking [rankIndex].user_name;
 			}
-			rankingscore.text = SingletonBase<APIConnectManager>.Instance.ranking [num].score.ToString ("N0");
-			charaNo = SingletonBase<APIConnectManager>.Instance.ranking [num].chara_id;
+			rankingscore.text = SingletonBase<APIConnectManager>.Instance.ranking [rankIndex].score.ToString ("N0");
+			charaNo = SingletonBase<APIConnectManager>.Instance.ranking [rankIndex].chara_id;
 		} catch (System.Exception) {
 			rankingname.text = string.Empty;
 			rankingscore.text = string.Empty;

@@ -5,13 +5,13 @@ public class ResultScoreToday : MonoBehaviour {
 	
 	private float hh;
 	private float ww;
-	private Text score;
+	private Text scoreText;
 	private RectTransform rt;
 	
 	// Use this for initialization
 	void Start () {
-		score = gameObject.GetComponent<Text>();
-		score.text = OideGlobal.score_today.ToString("N0");
+		scoreText = gameObject.GetComponent<Text>();
+		scoreText.text = OideGlobal.score_today.ToString("N0");
 		rt = gameObject.GetComponent<RectTransform>();
 		rt.anchoredPosition = new Vector3 (0, -100, 0);
 		

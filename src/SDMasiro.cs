@@ -17,7 +17,7 @@ public class SDMasiro : MonoBehaviour {
 	
 	private float wait = 1;
 	
-	private Vector3 v3 = new Vector3(0, 0, 1);
+	private Vector3 screenPos = new Vector3(0, 0, 1);
 	
 	private float top = 30;
 	
@@ -51,17 +51,17 @@ public class SDMasiro : MonoBehaviour {
 			{
 				// A new hop can only start once the previous one has ended back at or below the
 				// bottom edge.
-				if(v3.y <= 0 && !isMove)
+				if(screenPos.y <= 0 && !isMove)
 				{
 					wait -= Time.deltaTime;
 					
 					if(wait < 0)
 					{
 						isMove = true;
-						v3 = new Vector3(Random.Range(0, 640*ww), 0, 1);
+						screenPos = new Vector3(Random.Range(0, 640*ww), 0, 1);
 						
 						gameObject.transform.position = Camera.main.GetComponent<Camera>().ScreenToWorldPoint (
-							v3 );
+							screenPos );
 						
 						speed = 130;
 						top = Random.Range(20, 35f);
@@ -70,8 +70,8 @@ public class SDMasiro : MonoBehaviour {
 				
 				if(isMove)
 				{
-					// v3 is in screen pixels and is converted to world space each frame below.
-					v3 += new Vector3(0, speed * Time.deltaTime, 0);
+					// screenPos is in screen pixels and is converted to world space each frame below.
+					screenPos += new Vector3(0, speed * Time.deltaTime, 0);
 					
 					
 					
@@ -80,7 +80,7 @@ public class SDMasiro : MonoBehaviour {
 					{
 						// Rises at a steady 130 px/s up to top (20 to 35 design pixels), then
 						// slows by 120 px/s per second until speed goes negative.
-						if(v3.y > top*ww)
+						if(screenPos.y > top*ww)
 						{
 							speed -= Time.deltaTime * 120;
 							
@@ -104,7 +104,7 @@ public class SDMasiro : MonoBehaviour {
 					{
 						// Falls with growing speed capped at 150 px/s until 5 design pixels below
 						// the edge, then rests 5 to 12 seconds.
-						if(v3.y > -5*ww)
+						if(screenPos.y > -5*ww)
 						{
 							speed -= Time.deltaTime * 150;
 							
@@ -120,7 +120,7 @@ public class SDMasiro : MonoBehaviour {
 						}
 					}
 					gameObject.transform.position = Camera.main.GetComponent<Camera>().ScreenToWorldPoint (
-						v3 );
+						screenPos );
 					
 				}
 				

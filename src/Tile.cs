@@ -94,39 +94,39 @@ public class Tile : MonoBehaviour
 	}
 	public void HomingStart(bool isFirst =false)
 	{
-		GameObject charaSR = myCharaSR.gameObject;
+		GameObject charaObj = myCharaSR.gameObject;
 		// Detaches the character sprite so it moves independently of the tile, and moves it one
 		// unit toward the camera to draw in front.
-		charaSR.transform.parent = null;
-		charaSR.transform.position += Vector3.back;
+		charaObj.transform.parent = null;
+		charaObj.transform.position += Vector3.back;
 		if(myFlyingLocus != null){
 		myFlyingLocus.GetComponent<LocusController>().LocusEnabled(true);
 		}
-		charaSR.gameObject.GetComponent<FlyingMovement>().HomingStart(isFirst);
+		charaObj.GetComponent<FlyingMovement>().HomingStart(isFirst);
 	}
 
 	public void ResetFallStart(bool isFirst =false)
 	{
-		GameObject charaSR = myCharaSR.gameObject;
-		charaSR.transform.parent = null;
-		charaSR.transform.position += Vector3.back;
+		GameObject charaObj = myCharaSR.gameObject;
+		charaObj.transform.parent = null;
+		charaObj.transform.position += Vector3.back;
 		// Direction 2 is a half turn (180 degrees), used for the spin as the sprite is thrown off.
 		dirCount = 2;
 		Hashtable args = new Hashtable();
 		args.Add("time", 0.9f + Random.Range(0f,0.2f)); //再配置時
 		args.Add("z", dirCount * 90f);
 		args.Add("easetype", iTween.EaseType.easeOutBack );
-		iTween.RotateTo( charaSR.gameObject, args );
+		iTween.RotateTo( charaObj, args );
 
 		// Adding a non-kinematic body lets physics toss the sprite; it is destroyed after 1.5
 		// seconds.
-		Rigidbody2D rb = charaSR.AddComponent<Rigidbody2D>();
+		Rigidbody2D rb = charaObj.AddComponent<Rigidbody2D>();
 		rb.isKinematic = false;
 
 		//飛ぶ方向はランダム。
 		rb.AddForce(new Vector2(Random.Range(-100f, 100f),Random.value * 30f));
 
-		Destroy(charaSR, 1.5f);
+		Destroy(charaObj, 1.5f);
 	}
 	//画像設定
 	public void SetCharaSprite(Sprite charaSprite)

@@ -17,7 +17,7 @@ public class VoiceButton : MonoBehaviour {
 	[System.NonSerialized]
 	public int btnId;
 
-	private bool			initBool = false;
+	private bool			isInitialized = false;
 	private GameObject		vpt1;
 	private GameObject		vpt2;
 	private VoicePanelText1 vpText1;
@@ -45,14 +45,14 @@ public class VoiceButton : MonoBehaviour {
 		btnId = newBtnId;
 		SetBtnText();
 		ChangeBtnBool();
-		initBool = true;
+		isInitialized = true;
 	}
 
 	public void OnClick()
 	{
 		
 		// Clicks before Init or ButtonSetUp are ignored, since btnId is not set yet.
-		if (initBool) {
+		if (isInitialized) {
 			AudioManager.Instance.StopVoice();
 			AudioManager.Instance.PlayVoice(btnId, OideGlobal.voiceCharaId);
 			vpText1.ChangeText("ボイス" + btnId);
@@ -92,7 +92,7 @@ public class VoiceButton : MonoBehaviour {
 	public void ButtonSetUp(){
 		SetBtnText();
 		ChangeBtnBool();
-		initBool = true;
+		isInitialized = true;
 	}
 
 	public void ChangeText(){

@@ -50,15 +50,14 @@ public class WebViewManager : SingletonBase<WebViewManager>
         Vector2 minObjPivotTranceSize = Camera.main.WorldToScreenPoint(new Vector2(minObjSizeX, minObjSizeY));
         Vector2 maxObjPivotTranceSize = Camera.main.WorldToScreenPoint(new Vector2(maxObjSizeX, maxObjSizeY));
 
-        // Gaps in screen pixels: WorldLeft is to the left edge, WorldBottom to the top edge,
-        // WorldTop to the right edge, WorldRight to the bottom edge.
-        float WorldTop = Screen.width - maxObjPivotTranceSize.x;
-        float WorldLeft = 0f + minObjPivotTranceSize.x;
-        float WorldBottom = Screen.height - maxObjPivotTranceSize.y;
-        float WorldRight = 0f + minObjPivotTranceSize.y;
+        // Gaps in screen pixels from the dialog to each screen edge.
+        float marginRight = Screen.width - maxObjPivotTranceSize.x;
+        float marginLeft = 0f + minObjPivotTranceSize.x;
+        float marginTop = Screen.height - maxObjPivotTranceSize.y;
+        float marginBottom = 0f + minObjPivotTranceSize.y;
 
         // The int casts truncate the fractional pixels.
-        webViewObject.SetMargins((int)WorldLeft, (int)WorldBottom, (int)WorldTop, (int)WorldRight);
+        webViewObject.SetMargins((int)marginLeft, (int)marginTop, (int)marginRight, (int)marginBottom);
         webViewObject.LoadURL(url);
         webViewObject.SetVisibility(true);
     }
